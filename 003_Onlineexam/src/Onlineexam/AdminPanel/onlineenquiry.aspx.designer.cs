@@ -1,0 +1,7 @@
+namespace Onlineexam.AdminPanel
+{
+    public partial class onlineenquiry
+    {
+        protected global::System.Web.UI.WebControls.GridView GridView1;
+    }
+}
