@@ -29,23 +29,22 @@ namespace BAL
         }
 
         /// <summary>
-        /// Unlike its neighbours, these dashboard getters read members of the data-access object
-        /// instead of calling a method with arguments.
+        /// Dashboard getters: each calls the data-access method of the same name.
         /// </summary>
         public System.Data.DataTable get_online_enquiry()
-        { return ma.online_enquiry; }
+        { return ma.get_online_enquiry(); }
 
         public System.Data.DataTable get_total_question()
-        { return ma.total_question; }
+        { return ma.get_total_question(); }
 
         public System.Data.DataTable get_total_exam()
-        { return ma.total_exam; }
+        { return ma.get_total_exam(); }
 
         public System.Data.DataTable get_total_sub()
-        { return ma.total_sub; }
+        { return ma.get_total_sub(); }
 
         public System.Data.DataTable get_total_stu()
-        { return ma.total_stu; }
+        { return ma.get_total_stu(); }
 
         public System.Data.DataTable GetSubjectDetails_By_Id(int srno)
         {

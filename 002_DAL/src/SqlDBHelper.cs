@@ -6,7 +6,7 @@ namespace DAL
 {
     class SqlDBHelper
     {
-        private const string CONNECTION_STRING = "Data Source=203.0.113.10; Database=cvonlineexam2; User ID=sa;Password=DB_PASSWORD";
+        private static readonly string CONNECTION_STRING = System.Configuration.ConfigurationManager.ConnectionStrings["OnlineExam"].ConnectionString;
        /// <summary>
        /// Runs a query or procedure without parameters and returns every row it yields; a result
        /// with no rows still gives an empty table, not null.

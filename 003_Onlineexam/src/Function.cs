@@ -12,7 +12,7 @@ public class Function
 {
     public SqlDataAdapter da;
     public SqlCommandBuilder cb;
-    SqlConnection con = new SqlConnection(@"Data Source=203.0.113.10; Database=cvonlineexam2; User ID=sa;Password=<password>");
+    SqlConnection con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["OnlineExam"].ConnectionString);
     public SqlCommand cmd = new SqlCommand();
     DataTable dt;
 

@@ -15,16 +15,16 @@ public partial class adm_Default : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        DataTable dt3 = mh.total_question;
+        DataTable dt3 = mh.get_total_question();
         txttotque.Text = dt3.Rows[0]["total"].ToString();
 
-        DataTable dt4 = mh.total_exam;
+        DataTable dt4 = mh.get_total_exam();
         txttotexam.Text = dt4.Rows[0]["total"].ToString();
 
-        DataTable dt1 = mh.total_sub;
+        DataTable dt1 = mh.get_total_sub();
         txttotsub.Text = dt1.Rows[0]["total"].ToString();
 
-        DataTable dt2 = mh.total_stu;
+        DataTable dt2 = mh.get_total_stu();
         txttotstu.Text = dt2.Rows[0]["total"].ToString();
     }
 }

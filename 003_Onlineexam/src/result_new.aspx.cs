@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 
 public partial class result_new : System.Web.UI.Page
 {
-    SqlConnection con = new SqlConnection("Data Source=203.0.113.10; Database=examdb; User ID=sa;Password=YOUR_PASSWORD");
+    SqlConnection con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["OnlineExam"].ConnectionString);
     public SqlDataAdapter da;
     public SqlCommand cmd = new SqlCommand();
     public SqlCommandBuilder cb;

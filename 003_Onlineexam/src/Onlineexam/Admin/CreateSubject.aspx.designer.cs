@@ -7,7 +7,7 @@ namespace Onlineexam.Admin
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl span1;
         protected global::System.Web.UI.WebControls.TextBox txtintake;
         protected global::System.Web.UI.WebControls.Button btn_save_sassion;
-        protected global::MessageBox popmsg;
+        protected global::Onlineexam.MessageBox popmsg;
         protected global::System.Web.UI.WebControls.HiddenField HiddenField1;
         protected global::System.Web.UI.WebControls.GridView GridView1;
     }

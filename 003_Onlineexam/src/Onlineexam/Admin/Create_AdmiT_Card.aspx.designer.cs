@@ -16,7 +16,7 @@ namespace Onlineexam.Admin
         protected global::System.Web.UI.WebControls.DropDownList ddlcourse;
         protected global::System.Web.UI.WebControls.CompareValidator CompareValidator2;
         protected global::System.Web.UI.WebControls.GridView GridView2;
-        protected global::MessageBox popmsg;
+        protected global::Onlineexam.MessageBox popmsg;
         protected global::System.Web.UI.WebControls.HiddenField HiddenField1;
         protected global::System.Web.UI.WebControls.Button btn_save_sassion;
         protected global::System.Web.UI.WebControls.GridView GridView1;

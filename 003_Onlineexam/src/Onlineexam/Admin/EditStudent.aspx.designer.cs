@@ -61,7 +61,7 @@ namespace Onlineexam.Admin
         protected global::System.Web.UI.WebControls.LinkButton lnkconfirmfee;
         protected global::System.Web.UI.WebControls.LinkButton lnknotconfirmfee;
         protected global::System.Web.UI.WebControls.GridView GridView2;
-        protected global::MessageBox popmsg;
+        protected global::Onlineexam.MessageBox popmsg;
         protected global::System.Web.UI.WebControls.HiddenField HiddenField1;
         protected global::System.Web.UI.WebControls.Button btn_save_sassion;
     }

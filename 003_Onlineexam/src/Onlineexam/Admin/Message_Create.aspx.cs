@@ -43,24 +43,24 @@ namespace Onlineexam.Admin
             {
                 if (mh.AddMessage(ddlcourse.SelectedItem.Text.Trim(), ckdesc.Text.Trim().Replace("'","''"), indianTime))
                 {
-                    popmsg.Pop(MessageType.Info, "Saved");
+                    popmsg.Pop(MessageBox.IconInfo, "Saved");
                     popgrid();
                 }
                 else
                 {
-                    popmsg.Pop(MessageType.Error, "Already Exists!!...");
+                    popmsg.Pop(MessageBox.IconError, "Already Exists!!...");
                 }
             }
             if (btn_save_sassion.Text == "Update")
             {
                 if (mh.UpdateMessage(ddlcourse.SelectedItem.Text.Trim(), ckdesc.Text.Trim().Replace("'", "''"), indianTime,Convert.ToInt32(HiddenField1.Value)))
                 {
-                    popmsg.Pop(MessageType.Info, "Updated");
+                    popmsg.Pop(MessageBox.IconInfo, "Updated");
                     popgrid();
                 }
                 else
                 {
-                    popmsg.Pop(MessageType.Error, "Error Occured!!...");
+                    popmsg.Pop(MessageBox.IconError, "Error Occured!!...");
                 }
             }
         }
@@ -81,12 +81,12 @@ namespace Onlineexam.Admin
             {
                 if (mh.DeleteMessage(Convert.ToInt32(e.CommandArgument)))
                 {
-                    popmsg.Pop(MessageType.Info, "Deleted");
+                    popmsg.Pop(MessageBox.IconInfo, "Deleted");
                     popgrid();
                 }
                 else
                 {
-                    popmsg.Pop(MessageType.Error, "Error Occured!!...");
+                    popmsg.Pop(MessageBox.IconError, "Error Occured!!...");
                 }
             }
         }

@@ -111,7 +111,7 @@ namespace Onlineexam.Admin
 
             }
             popgrid();
-            popmsg.Pop(MessageType.Info, cnt + " Saved");
+            popmsg.Pop(MessageBox.IconInfo, cnt + " Saved");
         }
         protected void ddlsubject_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -53,7 +53,7 @@ namespace Onlineexam.AdminPanel
             {
                 if (mh.AddMeritList(ddlcourse.SelectedValue.ToString(), txtMarks.Text.ToString()))
                 {
-                    popmsg.Pop(MessageType.Info, "Saved");
+                    popmsg.Pop(MessageBox.IconInfo, "Saved");
                 }
             }
                

@@ -82,7 +82,7 @@ new DataColumn("TOTAL2",typeof(string)),
                 connExcel.Close();
 
                 //Insert the Data read from the Excel file to Database Table.
-                string constr = "Data Source =203.0.113.10; Database = examdb; User ID = sa; Password =YOUR_PASSWORD";
+                string constr = System.Configuration.ConfigurationManager.ConnectionStrings["OnlineExam"].ConnectionString;
                 using (SqlConnection con = new SqlConnection(constr))
                 {
                     using (SqlBulkCopy sqlBulkCopy = new SqlBulkCopy(con))

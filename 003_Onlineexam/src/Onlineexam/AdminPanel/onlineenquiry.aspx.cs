@@ -13,7 +13,7 @@ namespace Onlineexam.AdminPanel
         BAL.MasterHandler mh = new BAL.MasterHandler();
         protected void Page_Load(object sender, EventArgs e)
         {
-            DataTable dt = mh.online_enquiry;
+            DataTable dt = mh.get_online_enquiry();
             GridView1.DataSource = dt;
             GridView1.DataBind();
         }

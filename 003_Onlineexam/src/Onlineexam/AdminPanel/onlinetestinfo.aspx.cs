@@ -49,7 +49,7 @@ namespace Onlineexam.AdminPanel
             {
                 if (mh.addonlinetestinfo(dt, lastdt, txttime.Text.Trim(), sta, tnm, tfee, tclass,ttime2))
                 {
-                    popmsg.Pop(MessageType.Info, "Saved");
+                    popmsg.Pop(MessageBox.IconInfo, "Saved");
                     resetitem();
                 }
             }
@@ -57,7 +57,7 @@ namespace Onlineexam.AdminPanel
             {
                 if (mh.updateonlinetestinfo(HiddenField1.Value.ToString(),dt,lastdt,txttime.Text.Trim(),sta, tnm, tfee, tclass,ttime2))
                 {
-                    popmsg.Pop(MessageType.Info, "Updated");
+                    popmsg.Pop(MessageBox.IconInfo, "Updated");
                     resetitem();
                 }
             }

@@ -17,7 +17,7 @@ namespace Onlineexam.AdminPanel
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            string connection = "Data Source =203.0.113.10; Database =cvonlineexam2; User ID = sa; Password =YOUR_PASSWORD";
+            string connection = System.Configuration.ConfigurationManager.ConnectionStrings["OnlineExam"].ConnectionString;
             SqlConnection conn = new SqlConnection(connection);
             string query = "truncate table result2";
             SqlCommand cmd = new SqlCommand(query, conn);
@@ -71,7 +71,7 @@ namespace Onlineexam.AdminPanel
                 connExcel.Close();
 
                 //SQL Connection   
-                string consString = "Data Source =.; Database =cvonlineexam2; User ID =sa; Password =YOUR_PASSWORD";
+                string consString = System.Configuration.ConfigurationManager.ConnectionStrings["OnlineExam"].ConnectionString;
                 using (SqlConnection con = new SqlConnection(consString))
                 {
                     using (SqlBulkCopy sqlBulkCopy = new SqlBulkCopy(con))

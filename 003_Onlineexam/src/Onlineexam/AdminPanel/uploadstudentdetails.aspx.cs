@@ -94,7 +94,7 @@ namespace Onlineexam.AdminPanel
                 connExcel.Close();
 
                 //SQL Connection   
-                string consString = "Data Source=.; Database=YOUR_DATABASE; User ID=sa;Password=YOUR_PASSWORD";
+                string consString = System.Configuration.ConfigurationManager.ConnectionStrings["OnlineExam"].ConnectionString;
                 using (SqlConnection con = new SqlConnection(consString))
                 {
                     using (SqlBulkCopy sqlBulkCopy = new SqlBulkCopy(con))

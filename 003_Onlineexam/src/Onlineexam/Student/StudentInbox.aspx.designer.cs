@@ -18,6 +18,6 @@ namespace Onlineexam.Student
         protected global::System.Web.UI.WebControls.Repeater Repeater2;
         protected global::System.Web.UI.WebControls.TextBox txtreply;
         protected global::System.Web.UI.WebControls.Button btnreply;
-        protected global::MessageBox popmsg;
+        protected global::Onlineexam.MessageBox popmsg;
     }
 }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Onlineexam.Global" Language="C#" %>
