@@ -37,8 +37,15 @@ if [ "${fresh:-0}" = 1 ]; then
   { echo "CREATE DATABASE cvonlineexam2; USE cvonlineexam2;"; cat "$ROOT"/002_DAL/sql/*.sql; } | mariadb --socket="$RUN/mysqld.sock" -u root || exit 1
 fi
 
-# The SQL Server stand-in, handing on to MariaDB.
-# (started here; see stubs/SqlServer)
+# The SQL Server stand-in on 127.0.0.1:1433, handing on to MariaDB.
+dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "Server=$RUN/mysqld.sock;Protocol=Unix;User ID=root;Database=cvonlineexam2" > "$RUN/sqlserver.log" 2>&1 &
+echo $! > "$RUN/sqlserver.pid"
+wait_port 1433 || exit 1
+
+# The SMS service stand-in (balance requests).
+dotnet "$ROOT/stubs/SmsService/bin/Debug/net10.0/SmsService.dll" > "$RUN/sms.log" 2>&1 &
+echo $! > "$RUN/sms.pid"
+wait_port 8090 || exit 1
 
 # fastcgi-mono-server4 and nginx.
 MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$APP" /socket=tcp:127.0.0.1:9000 /printlog=true > "$RUN/fastcgi.log" 2>&1 &

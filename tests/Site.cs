@@ -56,13 +56,15 @@ namespace OnlineExam.Tests
         /// <summary>Attaches a file to the next post, for the file input whose id or name is given.</summary>
         public void Attach(string input, string fileName, byte[] data) => files.Add((Name(input), fileName, data));
 
-        /// <summary>The form name of a control given by its name or its id (id "a_b" has name "a$b").</summary>
+        /// <summary>The form name of a control given by its name, its id or the end of its name (a link button's post-back target).</summary>
         public string Name(string control)
         {
             if (control.StartsWith("__") || Regex.IsMatch(Html, "name=\"" + Regex.Escape(control) + "\"")) return control;
             var m = Regex.Match(Html, "name=\"([^\"]+)\"[^>]*id=\"" + Regex.Escape(control) + "\"|id=\"" + Regex.Escape(control) + "\"[^>]*name=\"([^\"]+)\"");
             if (m.Success) return m.Groups[1].Success && m.Groups[1].Value != "" ? m.Groups[1].Value : m.Groups[2].Value;
             m = Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(control) + ")\"");
+            if (m.Success) return m.Groups[1].Value;
+            m = Regex.Match(Html, "__doPostBack\\((?:&#39;|')([^'&]*\\$" + Regex.Escape(control) + ")(?:&#39;|')");
             return m.Success ? m.Groups[1].Value : control;
         }
 

@@ -12,7 +12,7 @@ public partial class admin_Default16 : System.Web.UI.Page
     {
         try
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://203.0.113.10/API/BalAlert.aspx?uname=YOUR_USERNAME&pass=YOUR_PASSWORD");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["SmsBalanceUrl"]);
             HttpWebResponse httpWebResponse = (HttpWebResponse)request.GetResponse();
             System.IO.StreamReader readr = new System.IO.StreamReader(httpWebResponse.GetResponseStream());
             string result = readr.ReadToEnd();
