@@ -17,9 +17,8 @@ CREATE TABLE Master_tblSubject (Srno INT AUTO_INCREMENT PRIMARY KEY, Subject VAR
 CREATE TABLE Master_tblParagraph (Srno INT AUTO_INCREMENT PRIMARY KEY, Subject TEXT);
 CREATE TABLE questiontype (srno INT AUTO_INCREMENT PRIMARY KEY, questiontype VARCHAR(100));
 
--- slno is INVISIBLE so that the given INSERT ... VALUES of 16 values fits (T-SQL skips identity columns).
 CREATE TABLE Master_tblQuestion (
-  slno INT AUTO_INCREMENT PRIMARY KEY INVISIBLE,
+  slno INT AUTO_INCREMENT PRIMARY KEY,
   QuestionId VARCHAR(50), Question TEXT, NoofOption INT, Noofanswer INT, Explanation TEXT, Hint TEXT,
   Marks DECIMAL(18,2), NegMarks DECIMAL(18,2), DLevel VARCHAR(50), Status VARCHAR(20), Options TEXT, Answers TEXT,
   ParagraphId INT, Type VARCHAR(50), sid VARCHAR(50), qtype VARCHAR(50),

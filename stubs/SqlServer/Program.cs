@@ -6,6 +6,7 @@ using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using MySqlConnector;
 
 namespace SqlServerStandIn;
@@ -191,9 +192,21 @@ sealed class Session(TcpClient tcp, string baseCs, int spid)
     {
         int o = SkipHeaders(d);
         string sql = Encoding.Unicode.GetString(d, o, d.Length - o);
-        long? n = Run(w, TSql.Rewrite(sql), [], 0xFD);
+        long? n = Run(w, TSql.Rewrite(InsertColumns(sql)), [], 0xFD);
         if (n == null) w.Done(0xFD, 2, 0, 0);
         else w.Done(0xFD, n >= 0 ? 0x10 : 0, n >= 0 ? 0xC5 : 0xC1, Math.Max(n.Value, 0));
+    }
+
+    /// <summary>INSERT INTO t VALUES (...) with no column list: SQL Server leaves out t's identity column, so the others are named.</summary>
+    string InsertColumns(string sql)
+    {
+        var m = Regex.Match(sql, @"^\s*insert\s+into\s+\[?(\w+)\]?\s+(?=values\s*\()", RegexOptions.IgnoreCase);
+        if (!m.Success) return sql;
+        using var cmd = new MySqlCommand("SELECT GROUP_CONCAT(IF(EXTRA LIKE '%auto_increment%', NULL, CONCAT('`', COLUMN_NAME, '`')) ORDER BY ORDINAL_POSITION), " +
+            "SUM(EXTRA LIKE '%auto_increment%') FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @t", Db());
+        cmd.Parameters.AddWithValue("@t", m.Groups[1].Value.ToLowerInvariant());
+        using var r = cmd.ExecuteReader();
+        return r.Read() && !r.IsDBNull(1) && r.GetInt32(1) > 0 ? sql.Insert(m.Index + m.Length, "(" + r.GetString(0) + ") ") : sql;
     }
 
     /// <summary>Runs SQL on MariaDB, writing each result set; returns the rows affected (-1 if none), or null after an error.</summary>
