@@ -63,7 +63,7 @@ namespace Onlineexam.Admin
                     count++;
                 }
             }
-            if (count > 1)
+            if (count > 0)
             {
                 foreach (RepeaterItem it in Repeater1.Items)
                 {
