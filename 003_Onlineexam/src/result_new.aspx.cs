@@ -27,7 +27,7 @@ public partial class result_new : System.Web.UI.Page
                 String query = "";
                 a = item.FindControl("lblregno") as Label;
                 string aa = a.Text;
-                query = "";
+                query = "select * from (";
 
                 query += " select '0' as slno,R.REGNO,r.Examid AS 'EXAMID',e.Exam as 'EXAM NAME',r.Subjectnm AS 'SUBJECT NAME',CAST(r.TotalMark AS VARCHAR) AS MARK_OBTAINED,CAST(M.TotalMarks AS VARCHAR) AS 'TOTAL MARK' from result_subjectwise r ";
                 query += "inner join Master_tblExam e on r.examid=e.ExamId  INNER JOIN Mapp_Subject_Question_Head M ON r.subjectid=M.SubjectId";
@@ -43,8 +43,8 @@ public partial class result_new : System.Web.UI.Page
                 query += "'FAIL'";
                 query += "END AS Result ";
                 query += "FROM tbl_FinalResult res inner join  RESULT_SUBJECTWISE r ON RES.REGNO=R.Regno";
-                query += " order by Regno,slno";
-                DataTable dt1 = display(query);
+                query += ") x where REGNO=@regno order by Regno,slno";
+                DataTable dt1 = display(query, aa);
                 GridView grdVw = item.FindControl("grdVw") as GridView;
 
 
@@ -54,10 +54,11 @@ public partial class result_new : System.Web.UI.Page
         }
     }
 
-    public DataTable display(String query)
+    public DataTable display(String query, string regno = null)
     {
         dt = new DataTable();
         da = new SqlDataAdapter(query, con);
+        if (regno != null) da.SelectCommand.Parameters.AddWithValue("@regno", regno);
         da.Fill(dt);
         return dt;
     }
