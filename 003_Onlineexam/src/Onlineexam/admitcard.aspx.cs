@@ -37,7 +37,7 @@ namespace Onlineexam
                     lblextime.Text = dt1.Rows[0]["ExamTime"].ToString();
                     photo.Height = 150;
                     photo.Width = 150;
-                    photo.ImageUrl = "http://exam.example/studphoto/" + dt1.Rows[0]["Photo"].ToString();
+                    photo.ImageUrl = System.Configuration.ConfigurationManager.AppSettings["StudPhotoUrl"] + dt1.Rows[0]["Photo"].ToString();
                 }
 
             }

@@ -1,0 +1,87 @@
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace OnlineExam.Tests
+{
+    public class AdmitCardTests
+    {
+        /// <summary>A student (password "pw"), with a photo in ~/studphoto/ and, if asked, an exam on 17-05-2031 at 10:30 AM.</summary>
+        static string NewStudent(bool withExam = true)
+        {
+            string regno = Db.Unique("adm"), exam = Db.Unique("EXA");
+            Db.Sql($"INSERT INTO O_E_Log1 (id, name, fathernm, dob, _password, Type, Status, Photo) VALUES ('{regno}', 'Card {regno}', 'Father {regno}', '01-02-2005', 'pw', 'user', 'Y', '{regno}.png')");
+            if (withExam)
+                Db.Sql($@"INSERT INTO Master_tblExam (ExamId, Exam, ExamDate, ExamTime, Duration, ExamCenter) VALUES ('{exam}', 'Exam {exam}', '2031-05-17', '10:30 AM', 60, 'Hall A');
+INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
+            var site = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(site.FullName, "start.sh"))) site = site.Parent;
+            var app = Path.Combine(site.FullName, "003_Onlineexam/src/Onlineexam");
+            File.Copy(Path.Combine(app, "Images/Logo.png"), Path.Combine(app, "studphoto", regno + ".png"), true);
+            return regno;
+        }
+
+        /// <summary>The text of a PDF's (deflated) content streams.</summary>
+        static string PdfText(byte[] pdf)
+        {
+            var text = new StringBuilder();
+            foreach (Match m in Regex.Matches(Encoding.Latin1.GetString(pdf), "stream\r?\n(.*?)endstream", RegexOptions.Singleline))
+                try { text.Append(new StreamReader(new ZLibStream(new MemoryStream(Encoding.Latin1.GetBytes(m.Groups[1].Value)), CompressionMode.Decompress), Encoding.Latin1).ReadToEnd()); }
+                catch (InvalidDataException) { }
+            return text.ToString();
+        }
+
+        [Fact]
+        public void AStudentWithAnExamSeesTheCardWithItsDateAndTime()
+        {
+            var regno = NewStudent();
+            var b = Browser.Login(regno, "pw");
+            foreach (var page in new[] { "Student/WebForm2.aspx", "admitcard.aspx" })
+            {
+                b.Get(page);
+                Assert.Contains("17-05-2031", b.Html);
+                Assert.Contains("10:30 AM", b.Html);
+                Assert.Contains("Card " + regno, b.Html);
+            }
+        }
+
+        [Theory]
+        [InlineData("Student/WebForm2.aspx", "btnExport", true)]
+        [InlineData("admitcard.aspx", "Button1", true)]
+        [InlineData("Student/AdmitCard.aspx", "ContentPlaceHolder1$Button1", false)]
+        public void TheCardDownloadsAsAPdf(string page, string button, bool holdsTheName)
+        {
+            var regno = NewStudent();
+            var b = Browser.Login(regno, "pw");
+            b.Get(page);
+            b.Post(button);
+            Assert.StartsWith("%PDF", b.Html);
+            Assert.Contains("Admit Card", PdfText(b.Bytes));
+            Assert.Equal(holdsTheName, PdfText(b.Bytes).Contains("(Card " + regno + ")"));
+        }
+
+        [Fact]
+        public void AStudentWithoutAnExamSeesNoCard()
+        {
+            var regno = NewStudent(withExam: false);
+            var b = Browser.Login(regno, "pw");
+            b.Get("admitcard.aspx");
+            Assert.Contains("<span id=\"lblregno\"></span>", b.Html);
+            Assert.DoesNotContain("Card " + regno, b.Html);
+            b.Get("Admit_Card_Print.aspx");
+            Assert.Contains("No admit card to show.", b.Html);
+            Assert.DoesNotContain("office_lblregno", b.Html);
+        }
+
+        [Theory]
+        [InlineData("admitcard.aspx")]
+        [InlineData("Student/AdmitCard.aspx")]
+        public void WithoutALoginTheCardGoesToTheLogin(string page)
+        {
+            var b = new Browser();
+            b.Get(page);
+            Assert.Equal("/Default.aspx", b.Url.AbsolutePath);
+        }
+    }
+}
