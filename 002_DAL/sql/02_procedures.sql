@@ -150,7 +150,7 @@ END //
 CREATE PROCEDURE _Master_Add_Course(IN Course TEXT, IN Amount DECIMAL(18,2), IN coursefor TEXT)
 BEGIN
   INSERT INTO Master_tblCourse (Course, Amount, coursefor) SELECT Course, Amount, coursefor FROM DUAL
-  WHERE NOT EXISTS (SELECT 1 FROM Master_tblCourse c WHERE c.Course = Course);
+  WHERE Course <> '' AND NOT EXISTS (SELECT 1 FROM Master_tblCourse c WHERE c.Course = Course);
 END //
 
 CREATE PROCEDURE _Master_Get_Course_Details()
@@ -188,7 +188,7 @@ END //
 CREATE PROCEDURE _Master_Add_Subject(IN Subject TEXT)
 BEGIN
   INSERT INTO Master_tblSubject (Subject) SELECT Subject FROM DUAL
-  WHERE NOT EXISTS (SELECT 1 FROM Master_tblSubject s WHERE s.Subject = Subject);
+  WHERE Subject <> '' AND NOT EXISTS (SELECT 1 FROM Master_tblSubject s WHERE s.Subject = Subject);
 END //
 
 CREATE PROCEDURE _Master_Get_Subject()
@@ -224,7 +224,7 @@ END //
 CREATE PROCEDURE _Master_Add_Paragraph(IN Subject TEXT)
 BEGIN
   INSERT INTO Master_tblParagraph (Subject) SELECT Subject FROM DUAL
-  WHERE NOT EXISTS (SELECT 1 FROM Master_tblParagraph p WHERE p.Subject = Subject);
+  WHERE Subject <> '' AND NOT EXISTS (SELECT 1 FROM Master_tblParagraph p WHERE p.Subject = Subject);
 END //
 
 CREATE PROCEDURE _Master_Get_Paragraph()
@@ -283,8 +283,10 @@ BEGIN
   UPDATE Master_tblQuestion q SET q.Question = Question, q.NoofOption = IFNULL(NoofOption, 0),
     q.Noofanswer = IFNULL(Noofanswer, 0), q.Explanation = Explanation, q.Hint = Hint, q.Marks = IFNULL(Marks, 0),
     q.NegMarks = IFNULL(NegMarks, 0), q.DLevel = DLevel, q.Status = Status, q.Options = `Option`, q.Answers = Answer,
-    q.ParagraphId = IFNULL(ParagraphId, 0), q.Type = Type, q.sid = sid, q.qtype = qtype
+    q.ParagraphId = IFNULL(ParagraphId, 0), q.Type = Type, q.qtype = qtype
   WHERE q.QuestionId = QuestionId;
+  -- A second set's copy (same QuestionId) keeps its own subject; the subject moves the first row only.
+  UPDATE Master_tblQuestion q SET q.sid = sid WHERE q.QuestionId = QuestionId ORDER BY q.slno LIMIT 1;
 END //
 
 CREATE PROCEDURE _Master_Add_Option(IN QuestionId TEXT, IN `Option` TEXT)
@@ -317,7 +319,7 @@ END //
 
 CREATE PROCEDURE _Master_Get_Question_Details()
 BEGIN
-  SELECT q.* FROM Master_tblQuestion q ORDER BY q.slno;
+  SELECT q.*, s.Subject FROM Master_tblQuestion q LEFT JOIN Master_tblSubject s ON s.Srno = q.sid ORDER BY q.slno;
 END //
 
 CREATE PROCEDURE Get_Question_Details_By_sId(IN sid TEXT)
@@ -348,9 +350,11 @@ BEGIN
   DELETE m FROM Mapp_Subject_Question_Details m WHERE m.SubjectId = SubjectId;
 END //
 
+-- The pages name only the question: remove it from the one subject _Mapp_GetSubjectId_ByQUestionId gives (the lowest).
 CREATE PROCEDURE _Mapp_Remove_Question_QId(IN QuestionId TEXT)
 BEGIN
-  DELETE m FROM Mapp_Subject_Question_Details m WHERE m.QuestionId = QuestionId;
+  DECLARE s INT DEFAULT (SELECT MIN(t.SubjectId) FROM Mapp_Subject_Question_Details t WHERE t.QuestionId = QuestionId);
+  DELETE m FROM Mapp_Subject_Question_Details m WHERE m.QuestionId = QuestionId AND m.SubjectId = s;
 END //
 
 CREATE PROCEDURE _Mapp_Add_Subject_Question_Head(IN SubjectId INT, IN TotalQues INT, IN TotalMarks DECIMAL(18,2))
@@ -381,10 +385,11 @@ BEGIN
   SET OutVal = (SELECT COUNT(*) FROM Mapp_Subject_Question_Details m WHERE m.QuestionId = QuestionId AND m.SubjectId = Subject);
 END //
 
--- Mapped to another subject: the page shows it ticked and locked.
+-- Mapped to another subject and not to this one (a second set maps one id into both): the page shows it ticked and locked.
 CREATE PROCEDURE _Check_Question__Not_Exist_By_Subject(IN QuestionId TEXT, IN Subject INT, OUT OutVal INT)
 BEGIN
-  SET OutVal = (SELECT COUNT(*) FROM Mapp_Subject_Question_Details m WHERE m.QuestionId = QuestionId AND m.SubjectId <> Subject);
+  SET OutVal = (SELECT COUNT(*) FROM Mapp_Subject_Question_Details m WHERE m.QuestionId = QuestionId AND m.SubjectId <> Subject
+    AND NOT EXISTS (SELECT 1 FROM Mapp_Subject_Question_Details t WHERE t.QuestionId = QuestionId AND t.SubjectId = Subject));
 END //
 
 CREATE PROCEDURE _Check_Subject_Exist_In_Mapp(IN SubjectId INT, OUT OutVal INT)
@@ -394,7 +399,7 @@ END //
 
 CREATE PROCEDURE _Mapp_GetSubjectId_ByQUestionId(IN QuestionId TEXT, OUT OutVal INT)
 BEGIN
-  SET OutVal = IFNULL((SELECT m.SubjectId FROM Mapp_Subject_Question_Details m WHERE m.QuestionId = QuestionId LIMIT 1), 0);
+  SET OutVal = IFNULL((SELECT MIN(m.SubjectId) FROM Mapp_Subject_Question_Details m WHERE m.QuestionId = QuestionId), 0);
 END //
 
 -- "questions#marks" of a subject's mapped questions.

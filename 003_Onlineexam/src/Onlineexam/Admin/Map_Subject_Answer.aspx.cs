@@ -33,6 +33,7 @@ namespace Onlineexam.Admin
             {
                 popsubjects();
                 popquestion();
+                if (ddlsubject.Items.Count > 0) pop_previous_data(Convert.ToInt32(ddlsubject.SelectedValue));
             }
         }
         private void popsubjects()

@@ -25,6 +25,7 @@ using System.Data.OleDb;
                 popsubjects();
                 popexam();
                 popsubject2();
+                if (ddlsubject.Items.Count > 0) ddlsubject_SelectedIndexChanged(sender, e);
             }
         }
         private void popsubject2()
@@ -197,9 +198,8 @@ using System.Data.OleDb;
                         qnew = qnew + "'" + Esc(dt.Rows[i]["DLevel"]) + "','" + Esc(dt.Rows[i]["Status"]) + "','" + Esc(dt.Rows[i]["Options"]) + "','" + Esc(dt.Rows[i]["Answers"]) + "',";
                         qnew = qnew + "'" + Esc(dt.Rows[i]["ParagraphId"]) + "','" + Esc(dt.Rows[i]["Type"]) + "','" + Esc(ddlsubject2.SelectedValue) + "','" + Esc(dt.Rows[i]["qtype"]) + "'";
                         fn.ExecuteNonQuery("insert into Master_tblQuestion values(" + qnew + ")");
-
+                        no++;
                     }
-                   no++;
                     
                 }
             }
