@@ -41,7 +41,7 @@ namespace Onlineexam.Admin
             DateTime indianTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, indianZone);
             if (btn_save_sassion.Text == "Save")
             {
-                if (mh.AddMessage(ddlcourse.SelectedItem.Text.Trim(), ckdesc.Text.Trim().Replace("'","''"), indianTime))
+                if (mh.AddMessage(ddlcourse.SelectedItem.Text.Trim(), ckdesc.Text.Trim(), indianTime))
                 {
                     popmsg.Pop(MessageBox.IconInfo, "Saved");
                     popgrid();
@@ -53,7 +53,7 @@ namespace Onlineexam.Admin
             }
             if (btn_save_sassion.Text == "Update")
             {
-                if (mh.UpdateMessage(ddlcourse.SelectedItem.Text.Trim(), ckdesc.Text.Trim().Replace("'", "''"), indianTime,Convert.ToInt32(HiddenField1.Value)))
+                if (mh.UpdateMessage(ddlcourse.SelectedItem.Text.Trim(), ckdesc.Text.Trim(), indianTime,Convert.ToInt32(HiddenField1.Value)))
                 {
                     popmsg.Pop(MessageBox.IconInfo, "Updated");
                     popgrid();

@@ -39,7 +39,7 @@ namespace Onlineexam.AdminPanel
             ttime2 = txttime2.Text;
             if (CheckBox1.Checked)
             {
-                sta = "active";
+                sta = "Active";
             }
             else
             {
