@@ -55,6 +55,7 @@ namespace Onlineexam.Admin
                 {
                     popmsg.Pop("IconInfo", "Saved");
                     popgrid();
+                    lblexid.Text = mh.Get_Max_ExamId("@OutVal");
                 }
             }
             else
@@ -86,7 +87,8 @@ namespace Onlineexam.Admin
 
                     string[] tmpTime = dt.Rows[0]["ExamTime"].ToString().Split(':');
 
-                    TimeSelector1.Hour = Convert.ToInt32(tmpTime[0]);
+                    TimeSelector1.Hour = (Convert.ToInt32(tmpTime[0]) + 11) % 12 + 1;
+                    TimeSelector1.AmPm = Convert.ToInt32(tmpTime[0]) < 12 ? MKB.TimePicker.AmPm.AM : MKB.TimePicker.AmPm.PM;
                     TimeSelector1.Minute = Convert.ToInt32(tmpTime[1]);
 
 

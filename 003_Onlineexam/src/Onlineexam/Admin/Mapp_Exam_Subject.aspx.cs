@@ -163,8 +163,8 @@ namespace Onlineexam.Admin
                 Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                 if (chkselected.Checked && chkselected.Enabled == true)
                 {
-                    quescount++;
-                    totalmarks = totalmarks + Convert.ToDecimal(lblprogram2.Text);
+                    quescount += Convert.ToInt32(lblprogram2.Text.Trim());
+                    totalmarks = totalmarks + Convert.ToDecimal(((Label)row.Cells[3].FindControl("lblprogram3")).Text);
                 }
             }
             txtselectedques.Text = quescount.ToString();
@@ -198,8 +198,8 @@ namespace Onlineexam.Admin
                     Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                     if (chkselected.Checked && chkselected.Enabled == true)
                     {
-                        quescount++;
-                        totalmarks = totalmarks + Convert.ToDecimal(lblprogram2.Text);
+                        quescount += Convert.ToInt32(lblprogram2.Text.Trim());
+                        totalmarks = totalmarks + Convert.ToDecimal(((Label)row.Cells[3].FindControl("lblprogram3")).Text);
                     }
                 }
                 txtselectedques.Text = quescount.ToString();

@@ -121,6 +121,7 @@ namespace Onlineexam.Admin
                 }
                 catch (Exception ex)
                 {
+                    popmsg.Visible = true;
                     popmsg.Pop("IconExc", ex.ToString());
                 }
             }
