@@ -1,6 +1,6 @@
 // Stand-in for SQL Server, used because SQL Server can't be had here: listens on 127.0.0.1:1433, speaks the part of
-// TDS 7.4 that Mono's System.Data.SqlClient uses (prelogin, login, SQL batches, RPC calls of procedures, transactions)
-// and hands all real work to MariaDB through MySqlConnector.
+// TDS 7.4 that Mono's System.Data.SqlClient uses (prelogin, login, SQL batches, RPC calls of procedures, transactions,
+// SqlBulkCopy's bulk load) and hands all real work to MariaDB through MySqlConnector.
 // Usage: SqlServer [MariaDB connection string] [port]
 using System.Collections.Concurrent;
 using System.Net;
@@ -67,6 +67,7 @@ sealed class Session(TcpClient tcp, string baseCs, int spid)
                         case 0x01: Batch(data, w); break;
                         case 0x03: Rpc(data, w); break;
                         case 0x0E: Transaction(data, w); break;
+                        case 0x07: BulkLoad(data, w); break;
                         case 0x06: w.Done(0xFD, 0x20, 0, 0); break;
                         default: w.Error(50000, $"TDS message type {type} is not supported by the stand-in"); w.Done(0xFD, 2, 0, 0); break;
                     }
@@ -192,6 +193,8 @@ sealed class Session(TcpClient tcp, string baseCs, int spid)
     {
         int o = SkipHeaders(d);
         string sql = Encoding.Unicode.GetString(d, o, d.Length - o);
+        if (BulkMeta.Match(sql) is { Success: true } bm) { BulkMetadata(TableName(bm.Groups[1].Value), w); return; }
+        if (InsertBulk.Match(sql) is { Success: true } ib) { bulkTable = TableName(ib.Groups[1].Value); w.Done(0xFD, 0, 0, 0); return; }
         long? n = Run(w, TSql.Rewrite(InsertColumns(sql)), [], 0xFD);
         if (n == null) w.Done(0xFD, 2, 0, 0);
         else w.Done(0xFD, n >= 0 ? 0x10 : 0, n >= 0 ? 0xC5 : 0xC1, Math.Max(n.Value, 0));
@@ -365,6 +368,54 @@ sealed class Session(TcpClient tcp, string baseCs, int spid)
             while (r.Read()) list.Add((r.GetString(0), r.GetString(1)));
         if (list.Count > 0) ProcParams[key] = list;
         return list;
+    }
+
+    // ---- SqlBulkCopy ----
+
+    static readonly Regex BulkMeta = new(@"^\s*select @@trancount; SET FMTONLY ON select \* from (\S+) SET FMTONLY OFF", RegexOptions.IgnoreCase);
+    static readonly Regex InsertBulk = new(@"^\s*insert bulk (\S+?)\s*\(", RegexOptions.IgnoreCase);
+    string? bulkTable;
+
+    static string TableName(string s) => s.Split('.')[^1].Trim('[', ']');
+
+    /// <summary>SqlBulkCopy's first query: @@trancount, the table's columns (metadata only) and one collation row per column.</summary>
+    void BulkMetadata(string table, TdsWriter w)
+    {
+        TdsType[] i4 = [new(0x26, 4)];
+        w.ColMetadata([""], i4); w.Row(i4, [tran.Length > 0 ? 1 : 0]); w.Done(0xFD, 0x11, 0xC1, 1);
+        var t = new MySqlParameter("@t", table.ToLowerInvariant());
+        bool ok = Run(w, $"SELECT * FROM `{table.Replace("`", "``")}` LIMIT 0", [], 0xFD) != null
+            && Run(w, "SELECT ORDINAL_POSITION colid, COLUMN_NAME name, CAST(NULL AS BINARY(5)) tds_collation, CAST(NULL AS CHAR(128)) collation_name " +
+                "FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @t ORDER BY ORDINAL_POSITION", [t], 0xFD) != null;
+        w.Done(0xFD, ok ? 0 : 2, 0, 0);
+    }
+
+    /// <summary>The bulk-load message after "insert bulk t": COLMETADATA, ROW tokens, DONE. The rows go into t in one INSERT.</summary>
+    void BulkLoad(byte[] d, TdsWriter w)
+    {
+        var r = new Reader(d, 0);
+        if (bulkTable == null || r.Byte() != 0x81) throw new InvalidDataException("bulk load without insert bulk");
+        int n = r.U16();
+        var types = new TdsType[n];
+        var names = new string[n];
+        for (int i = 0; i < n; i++) { r.I32(); r.U16(); types[i] = r.TypeInfo(); names[i] = r.BVarChar(); }
+        var ps = new List<MySqlParameter>();
+        var rows = new List<string>();
+        while (r.Peek == 0xD1) // ROW tokens, then DONE
+        {
+            r.Byte();
+            rows.Add("(" + string.Join(", ", types.Select(t => { ps.Add(new("@b" + ps.Count, r.Value(t) ?? DBNull.Value)); return "@b" + (ps.Count - 1); })) + ")");
+        }
+        string table = bulkTable;
+        bulkTable = null;
+        long count = 0;
+        if (rows.Count > 0)
+        {
+            using var cmd = new MySqlCommand($"INSERT INTO `{table}` ({string.Join(", ", names.Select(c => "`" + c.Replace("`", "``") + "`"))}) VALUES {string.Join(", ", rows)}", Db());
+            cmd.Parameters.AddRange(ps.ToArray());
+            count = cmd.ExecuteNonQuery();
+        }
+        w.Done(0xFD, 0x10, 0, count);
     }
 
     void Transaction(byte[] d, TdsWriter w)

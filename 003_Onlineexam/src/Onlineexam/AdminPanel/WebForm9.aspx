@@ -1,0 +1,7 @@
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.master" AutoEventWireup="true" Inherits="Onlineexam.AdminPanel.WebForm9" Title="Upload Admission Test Result" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+  <h2>Upload admission test result (.xls/.xlsx)</h2>
+  <asp:FileUpload ID="FileUpload1" runat="server" />
+  <asp:Button ID="btnsubmit" runat="server" Text="Upload" OnClick="Upload" />
+  <div id="msg" runat="server" visible="false">Result uploaded.</div>
+</asp:Content>
