@@ -686,6 +686,7 @@ namespace Onlineexam.Student
                 sh.Add_LogOut_Time_Details(Session["ExamID"].ToString(), Session["AccessId_User"].ToString(), DateStandardTime.ToString("HH:mm:ss tt"));
             }
             Fianl_Result_Save();
+            Session["CountdownTimer"] = null;
             if (Session["ExamID"] != null && Session["AccessId_User"] != null)
             {
                 mh.Add_Expires__Details(Session["ExamID"].ToString(), Session["AccessId_User"].ToString());

@@ -123,7 +123,6 @@ namespace Onlineexam.Student
             get_current_status();
             DataTable dsnot = (DataTable)ViewState["Allquestion"];
             DataTable tableinit = new DataTable();
-            ViewState["currentquestion"] = 0;
             string qid = "";
             tableinit = (DataTable)ViewState["totalquestion"];
             if (tableinit != null)
@@ -572,14 +571,14 @@ namespace Onlineexam.Student
         {
             insert_status("N");
             DataTable ques = (DataTable)ViewState["Allquestion"];
-            j = Convert.ToInt32(ViewState["currentquestion"].ToString());
+            j = Convert.ToInt32(ViewState["currentquestion"].ToString()) - 2;
             int[] allowedIndices = { j };
             DataTable pageOfData = ques.AsEnumerable()
             .Where((r, ix) => allowedIndices.Contains(ix))
             .CopyToDataTable();
             rep_question.DataSource = pageOfData;
             rep_question.DataBind();
-            j--;
+            j++;
             ViewState["currentquestion"] = j;
             enable_disable_next_prev();
             get_current_status();
@@ -642,13 +641,12 @@ namespace Onlineexam.Student
 
             insert_status("M");
             DataTable ques = (DataTable)ViewState["Allquestion"];
-            j = (int)ViewState["currentquestion"];
-            j++;
+            j = Convert.ToInt32(ViewState["currentquestion"].ToString());
             int[] allowedIndices = { j };
             DataTable pageOfData = ques.AsEnumerable().Where((r, ix) => allowedIndices.Contains(ix)).CopyToDataTable();
             rep_question.DataSource = pageOfData;
             rep_question.DataBind();
-            ViewState["currentquestion"] = j;
+            ViewState["currentquestion"] = j + 1;
             enable_disable_next_prev();
             get_current_status();
             DataTable allquestion = (DataTable)ViewState["Allquestion"];
@@ -674,7 +672,7 @@ namespace Onlineexam.Student
                 string rv = rbl.SelectedValue;
                 CheckBoxList cb = (CheckBoxList)item.FindControl("CheckBoxList1");
 
-                DataTable dt = sh.Get_Status_Details_By__ExamId_RegNo_QuesId(Session["ExamId"].ToString(), lblqno.Text.Trim(), Session["AccessId_User"].ToString());
+                DataTable dt = sh.Get_Status_Details_By__ExamId_RegNo_QuesId(Session["ExamId"].ToString(), ((Label)item.FindControl("Label2")).Text.Trim(), Session["AccessId_User"].ToString());
                 int count = 0;
                 if (dt.Rows.Count > 0)
                 {
@@ -953,6 +951,7 @@ namespace Onlineexam.Student
 
             }
             Fianl_Result_Save();
+            Session["CountdownTimer"] = null;
 
             if (Session["ExamID"] != null && Session["AccessId_User"] != null)
             {

@@ -106,7 +106,7 @@ namespace RALVINIX.Student
               
                 PercentageComplete1.Count = sh.Get_Percentage_Complete_by_ExamId_RegNo(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
 
-                // Only one countdown is created per session. Its start value comes from the stored
+                // One countdown per exam: Finish and the timeout clear it. Its start value comes from the stored
                 // elapsed-time string, which must parse as a TimeSpan such as "01:30:00".
                 if (Session["CountdownTimer"] == null)
                 {
@@ -788,7 +788,7 @@ namespace RALVINIX.Student
                 {
                     Image1.Visible = true;
                     Image1.ImageUrl = "~/Uploads/" + lblques.Text.Trim();
-                     string path = Server.MapPath("~\\Uploads\\") + lblques.Text.Trim();
+                     string path = Server.MapPath("~/Uploads/") + lblques.Text.Trim();
                      string path1 = path.ToString();
                     // Reads the image file from disk to get its pixel height, so the file must
                     // exist under ~/Uploads.
@@ -1040,17 +1040,16 @@ namespace RALVINIX.Student
 
             DataTable dt = (DataTable)ViewState["Allquestion"];
 
-            // currentquestion is 1-based, so incrementing it before the lookup skips one row. For
-            // example, a value of 3 becomes 4 and shows row index 4.
-            j = (int)ViewState["currentquestion"];
-            j++;
+            // currentquestion is 1-based, so as a 0-based index it already points at the next row,
+            // as in Next.
+            j = Convert.ToInt32(ViewState["currentquestion"].ToString());
             int[] allowedIndices = new int[] { j };
             DataTable dt2 = dt.AsEnumerable()
                 .Where((r, i) => allowedIndices.Contains(i))
                 .CopyToDataTable();
             rep_question.DataSource = dt2;
             rep_question.DataBind();
-            ViewState["currentquestion"] = j;
+            ViewState["currentquestion"] = j + 1;
 
             enable_disable_next_prev();
             get_current_status();
@@ -1433,6 +1432,7 @@ namespace RALVINIX.Student
             }
 
             Fianl_Result_Save();
+            Session["CountdownTimer"] = null;
             
             if (Session["ExamID"] != null && Session["AccessId_User"] != null)
             {

@@ -1,0 +1,70 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="RALVINIX.Student.StartExam" %>
+<%@ Register Assembly="Onlineexam" Namespace="Tittle" TagPrefix="cc2" %>
+<%@ Register Src="~/MessageBox.ascx" TagName="MessageBox" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Exam</title></head>
+<body>
+<form id="form1" runat="server">
+  <asp:ScriptManager ID="ScriptManager1" runat="server" />
+  <asp:Label ID="lblusr" runat="server" />
+  <asp:LinkButton ID="LinkButton1" runat="server" Text="Logout" OnClick="LinkButton1_Click" />
+  <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate>
+    <asp:Timer ID="Timer1" runat="server" Interval="1000" OnTick="Timer1_Tick" />
+    <div style="background-color:black;color:white">Time left: <asp:Label ID="Label3" runat="server" /></div>
+  </ContentTemplate></asp:UpdatePanel>
+  <cc2:PercentageComplete ID="PercentageComplete1" runat="server" />
+  <uc1:MessageBox ID="popmsg" runat="server" />
+  <asp:Label ID="lblInfo" runat="server" />
+  <asp:Repeater ID="rep_subjects" runat="server">
+    <ItemTemplate>
+      <asp:Label ID="Label1" runat="server" Text='<%# Eval("SubjectId") %>' Visible="false" />
+      <asp:Label ID="Label3" runat="server" Text='<%# Eval("Subject") %>' />
+      <asp:Button ID="Button1" runat="server" Text="Open" OnClick="Button1_Click" />
+    </ItemTemplate>
+  </asp:Repeater>
+  <h3><asp:Label ID="lblsubject" runat="server" /></h3>
+  <asp:Label ID="lblsubid" runat="server" Visible="false" />
+  <asp:Label ID="lblqno" runat="server" Visible="false" />
+  <asp:HiddenField ID="hdf_total" runat="server" />
+  <asp:Panel ID="Panel1" runat="server">
+    Question <asp:Label ID="lblquestionno" runat="server" />
+    <asp:Repeater ID="rep_question" runat="server" OnItemDataBound="rep_question_ItemDataBound" OnItemCreated="rep_question_ItemCreated">
+      <ItemTemplate>
+        (<asp:Label ID="lblquesoption" runat="server" />)
+        <asp:Label ID="Label2" runat="server" Text='<%# Eval("QuestionId") %>' Visible="false" />
+        <asp:Label ID="lblnoofans" runat="server" Text='<%# Eval("Noofanswer") %>' Visible="false" />
+        <asp:Label ID="lblquestype" runat="server" Text='<%# Eval("Type") %>' Visible="false" />
+        <asp:Label ID="lblparaid" runat="server" Text='<%# Eval("ParagraphId") %>' Visible="false" />
+        <p><asp:Label ID="lblparagraph" runat="server" Visible="false" /><asp:Image ID="img_para" runat="server" Visible="false" /></p>
+        <p><asp:Label ID="lblques" runat="server" Text='<%# Eval("Question") %>' Visible="false" /><asp:Image ID="Image1" runat="server" Visible="false" /></p>
+        <asp:PlaceHolder ID="phsingle" runat="server" Visible='<%# Eval("Noofanswer").ToString() == "1" %>'><asp:RadioButtonList ID="RadioButtonList1" runat="server" OnSelectedIndexChanged="RadioButtonList1_SelectedIndexChanged" /></asp:PlaceHolder>
+        <asp:CheckBoxList ID="CheckBoxList1" runat="server" />
+      </ItemTemplate>
+    </asp:Repeater>
+  </asp:Panel>
+  <asp:Button ID="btnbprev" runat="server" Text="Previous" OnClick="btnbprev_Click" />
+  <asp:Button ID="btnbmark" runat="server" Text="Mark for Review &amp; Next" OnClick="btnbmark_Click" />
+  <asp:Button ID="btnclear" runat="server" Text="Clear" OnClick="ClearAnswer_Click" />
+  <asp:Button ID="btnbnex" runat="server" Text="Save &amp; Next" OnClick="btnbext_Click" />
+  <asp:Button ID="btnfinish" runat="server" Text="Finish" OnClick="btnfinish_Click" />
+  <div>
+    <asp:Repeater ID="rep_question_pallete" runat="server" OnItemDataBound="rep_question_pallete_ItemDataBound">
+      <ItemTemplate><asp:HiddenField ID="HiddenField1" runat="server" Value='<%# Eval("QuestionId") %>' /><asp:Button ID="btnper" runat="server" Text='<%# Eval("qsno") %>' OnClick="btnper_Click" /></ItemTemplate>
+    </asp:Repeater>
+  </div>
+  <asp:Repeater ID="Mainrepeater" runat="server" OnItemDataBound="MainRepeater_ItemDataBound">
+    <ItemTemplate>
+      <div><%# Eval("questiontype") %>:
+        <asp:Repeater ID="Repeater2" runat="server" OnItemCommand="Mainrepeater_ItemCommand">
+          <ItemTemplate><asp:HiddenField ID="HiddenField1" runat="server" Value='<%# Eval("QuestionId") %>' /><asp:Button ID="btnper" runat="server" Text='<%# Eval("qsno") %>' OnClick="btnper_Click" /></ItemTemplate>
+        </asp:Repeater>
+      </div>
+    </ItemTemplate>
+  </asp:Repeater>
+  <asp:Repeater ID="rep_single" runat="server"><HeaderTemplate>Single answer:</HeaderTemplate><ItemTemplate> <%# Eval("qsno") %></ItemTemplate></asp:Repeater>
+  <asp:Repeater ID="rep_multi" runat="server"><HeaderTemplate>Multiple answer:</HeaderTemplate><ItemTemplate> <%# Eval("qsno") %></ItemTemplate></asp:Repeater>
+  <asp:Repeater ID="rep_int" runat="server"><HeaderTemplate>Integer:</HeaderTemplate><ItemTemplate> <%# Eval("qsno") %></ItemTemplate></asp:Repeater>
+</form>
+</body>
+</html>
