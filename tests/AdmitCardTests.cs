@@ -1,4 +1,3 @@
-using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -20,16 +19,6 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
             var app = Path.Combine(site.FullName, "003_Onlineexam/src/Onlineexam");
             File.Copy(Path.Combine(app, "Images/Logo.png"), Path.Combine(app, "studphoto", regno + ".png"), true);
             return regno;
-        }
-
-        /// <summary>The text of a PDF's (deflated) content streams.</summary>
-        static string PdfText(byte[] pdf)
-        {
-            var text = new StringBuilder();
-            foreach (Match m in Regex.Matches(Encoding.Latin1.GetString(pdf), "stream\r?\n(.*?)endstream", RegexOptions.Singleline))
-                try { text.Append(new StreamReader(new ZLibStream(new MemoryStream(Encoding.Latin1.GetBytes(m.Groups[1].Value)), CompressionMode.Decompress), Encoding.Latin1).ReadToEnd()); }
-                catch (InvalidDataException) { }
-            return text.ToString();
         }
 
         [Fact]
@@ -57,8 +46,8 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
             b.Get(page);
             b.Post(button);
             Assert.StartsWith("%PDF", b.Html);
-            Assert.Contains("Admit Card", PdfText(b.Bytes));
-            Assert.Equal(holdsTheName, PdfText(b.Bytes).Contains("(Card " + regno + ")"));
+            Assert.Contains("Admit Card", Pdf.Text(b.Bytes));
+            Assert.Equal(holdsTheName, Pdf.Text(b.Bytes).Contains("(Card " + regno + ")"));
         }
 
         [Fact]

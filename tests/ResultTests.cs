@@ -1,4 +1,3 @@
-using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -78,7 +77,7 @@ namespace OnlineExam.Tests
             Assert.Contains("You are Not Qualified", e.Student.Html);
             e.Student.Post("Button1");
             Assert.Equal("%PDF", Encoding.ASCII.GetString(e.Student.Bytes, 0, 4));
-            Assert.Contains(e.Name, PdfText(e.Student.Bytes));
+            Assert.Contains(e.Name, Pdf.Text(e.Student.Bytes));
         }
 
         [Fact]
@@ -126,22 +125,6 @@ namespace OnlineExam.Tests
             Assert.DoesNotContain(two.Reg, Section(one));
             Assert.Contains("Test " + two.ExamId, Section(two));
             Assert.DoesNotContain(one.Reg, Section(two));
-        }
-
-        /// <summary>The PDF's text: its streams, inflated where they are compressed.</summary>
-        static string PdfText(byte[] pdf)
-        {
-            var text = new StringBuilder(Encoding.Latin1.GetString(pdf));
-            foreach (Match m in Regex.Matches(text.ToString(), "stream\r?\n"))
-                try
-                {
-                    using var z = new ZLibStream(new MemoryStream(pdf, m.Index + m.Length, pdf.Length - m.Index - m.Length), CompressionMode.Decompress);
-                    using var r = new StreamReader(z, Encoding.Latin1);
-                    var chunk = new char[1 << 16];
-                    text.Append(chunk, 0, r.ReadBlock(chunk, 0, chunk.Length));
-                }
-                catch (InvalidDataException) { }
-            return text.ToString();
         }
     }
 }

@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.IO.Compression;
+using System.Text;
 using System.Net;
 using System.Text.RegularExpressions;
 
@@ -139,5 +141,18 @@ namespace OnlineExam.Tests
 
         /// <summary>A fresh id for data a test makes, so that tests don't meet each other's rows.</summary>
         public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+    }
+
+    public static class Pdf
+    {
+        /// <summary>The text of a PDF's (deflated) content streams.</summary>
+        public static string Text(byte[] pdf)
+        {
+            var text = new StringBuilder();
+            foreach (Match m in Regex.Matches(Encoding.Latin1.GetString(pdf), "stream\r?\n(.*?)endstream", RegexOptions.Singleline))
+                try { text.Append(new StreamReader(new ZLibStream(new MemoryStream(Encoding.Latin1.GetBytes(m.Groups[1].Value)), CompressionMode.Decompress), Encoding.Latin1).ReadToEnd()); }
+                catch (InvalidDataException) { }
+            return text.ToString();
+        }
     }
 }
