@@ -4,18 +4,18 @@ namespace OnlineExam.Tests
 {
     public class AdmitCardTests
     {
-        /// <summary>A student (password "pw"), with a photo in ~/studphoto/ and, if asked, an exam on 17-05-2031 at 10:30 AM.</summary>
+        /// <summary>A student (password "pw"), with a photo in ~/Uploads/ named as Admin/EditStudent names it and, if asked, an exam on 17-05-2031 at 10:30 AM.</summary>
         static string NewStudent(bool withExam = true)
         {
             string regno = Db.Unique("adm"), exam = Db.Unique("EXA");
-            Db.Sql($"INSERT INTO O_E_Log1 (id, name, fathernm, dob, _password, Type, Status, Photo) VALUES ('{regno}', 'Card {regno}', 'Father {regno}', '01-02-2005', 'pw', 'user', 'Y', '{regno}.png')");
+            Db.Sql($"INSERT INTO O_E_Log1 (id, name, fathernm, dob, _password, Type, Status, Photo) VALUES ('{regno}', 'Card {regno}', 'Father {regno}', '01-02-2005', 'pw', 'user', 'Y', 'Photo_Of{regno}.png')");
             if (withExam)
                 Db.Sql($@"INSERT INTO Master_tblExam (ExamId, Exam, ExamDate, ExamTime, Duration, ExamCenter) VALUES ('{exam}', 'Exam {exam}', '2031-05-17', '10:30 AM', 60, 'Hall A');
 INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
             var site = new DirectoryInfo(AppContext.BaseDirectory);
             while (!File.Exists(Path.Combine(site.FullName, "start.sh"))) site = site.Parent;
             var app = Path.Combine(site.FullName, "003_Onlineexam/src/Onlineexam");
-            File.Copy(Path.Combine(app, "Images/Logo.png"), Path.Combine(app, "studphoto", regno + ".png"), true);
+            File.Copy(Path.Combine(app, "Images/Logo.png"), Path.Combine(app, "Uploads", "Photo_Of" + regno + ".png"), true);
             return regno;
         }
 

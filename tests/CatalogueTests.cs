@@ -187,9 +187,9 @@ namespace OnlineExam.Tests
         {
             var text = Db.Unique("Notice");
             var b = Open("Admin/Message_Create.aspx");
-            b.Post("btn_save_sassion", ("ddlcourse", "Notice"), ("ckdesc", text + " isn't late"));
+            b.Post("btn_save_sassion", ("ddlcourse", "Notice"), ("ckdesc", "<p>" + text + " isn't <b>late</b></p>"));
             Assert.Equal("Saved", Message(b));
-            Assert.Contains("<td>Notice</td><td>" + text + " isn&#39;t late</td>", b.Html);
+            Assert.Contains("<td>Notice</td><td>&lt;p&gt;" + text + " isn&#39;t &lt;b&gt;late&lt;/b&gt;&lt;/p&gt;</td>", b.Html);
             b.Event(Link(b, text, "lnkedit"));
             b.Post("btn_save_sassion", ("ddlcourse", "News"), ("ckdesc", text + " changed"));
             Assert.Equal("Updated", Message(b));

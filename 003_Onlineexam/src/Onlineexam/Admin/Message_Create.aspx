@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.master" AutoEventWireup="true" Inherits="Onlineexam.Admin.Message_Create" Title="Notices" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.master" AutoEventWireup="true" Inherits="Onlineexam.Admin.Message_Create" Title="Notices" ValidateRequest="false" %>
 <%@ Register Src="~/MessageBox.ascx" TagName="MessageBox" TagPrefix="uc1" %>
 <%@ Register Assembly="CKEditor.NET" Namespace="CKEditor.NET" TagPrefix="CKEditor" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
