@@ -12,10 +12,7 @@ namespace OnlineExam.Tests
             if (withExam)
                 Db.Sql($@"INSERT INTO Master_tblExam (ExamId, Exam, ExamDate, ExamTime, Duration, ExamCenter) VALUES ('{exam}', 'Exam {exam}', '2031-05-17', '10:30 AM', 60, 'Hall A');
 INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
-            var site = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(site.FullName, "start.sh"))) site = site.Parent;
-            var app = Path.Combine(site.FullName, "003_Onlineexam/src/Onlineexam");
-            File.Copy(Path.Combine(app, "Images/Logo.png"), Path.Combine(app, "Uploads", "Photo_Of" + regno + ".png"), true);
+            File.Copy(Path.Combine(Folders.App, "Images/Logo.png"), Path.Combine(Folders.App, "Uploads", "Photo_Of" + regno + ".png"), true);
             return regno;
         }
 

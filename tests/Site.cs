@@ -113,10 +113,11 @@ namespace OnlineExam.Tests
         }
     }
 
-    /// <summary>The site's MariaDB database, for data that no page makes and for checking what pages stored.</summary>
-    public static class Db
+    /// <summary>The checkout's folders: its root (where start.sh is) and the web application's.</summary>
+    public static class Folders
     {
-        static readonly string Socket = Path.Combine(RepoRoot(), "run", "mysqld.sock");
+        public static readonly string Repo = RepoRoot();
+        public static readonly string App = Path.Combine(Repo, "003_Onlineexam", "src", "Onlineexam");
 
         static string RepoRoot()
         {
@@ -124,6 +125,12 @@ namespace OnlineExam.Tests
             while (d != null && !File.Exists(Path.Combine(d.FullName, "start.sh"))) d = d.Parent;
             return d.FullName;
         }
+    }
+
+    /// <summary>The site's MariaDB database, for data that no page makes and for checking what pages stored.</summary>
+    public static class Db
+    {
+        static readonly string Socket = Path.Combine(Folders.Repo, "run", "mysqld.sock");
 
         /// <summary>Runs SQL; returns the rows, tab-separated, without the header.</summary>
         public static string Sql(string sql)

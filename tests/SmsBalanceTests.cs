@@ -4,7 +4,7 @@ namespace OnlineExam.Tests
 {
     public class SmsBalanceTests
     {
-        static readonly string WebConfig = Path.Combine(AppContext.BaseDirectory, "../../../../003_Onlineexam/src/Onlineexam/web.config");
+        static readonly string WebConfig = Path.Combine(Folders.App, "web.config");
 
         [Fact]
         public void AdminSeesTheBalance()

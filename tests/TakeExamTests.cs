@@ -105,8 +105,7 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
         public void ImageAndParagraphQuestionsAreShown()
         {
             var (regno, exam) = MakeExam();
-            var uploads = AppContext.BaseDirectory[..AppContext.BaseDirectory.IndexOf("/tests/")] + "/003_Onlineexam/src/Onlineexam/Uploads/";
-            File.WriteAllBytes(uploads + exam + ".png", Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mP4//8/AAX+Av4zEpUUAAAAAElFTkSuQmCC"));
+            File.WriteAllBytes(Path.Combine(Folders.App, "Uploads", exam + ".png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR42mP4//8/AAX+Av4zEpUUAAAAAElFTkSuQmCC"));
             Db.Sql($@"INSERT INTO Master_tblParagraph (Subject) VALUES ('Read this paragraph.'); SET @p = LAST_INSERT_ID();
 UPDATE Master_tblQuestion q JOIN Mapp_Subject_Exam x ON x.SubId = q.sid SET q.ParagraphId = @p,
   q.Type = IF(q.Noofanswer = 1, 'Image', 'Paragraph'), q.Question = IF(q.Noofanswer = 1, '{exam}.png', q.Question) WHERE x.ExamId = '{exam}'");

@@ -7,8 +7,6 @@ namespace OnlineExam.Tests
     /// <summary>Excel uploads (students, admission-test results, results) and the several-files upload.</summary>
     public class UploadTests
     {
-        static readonly string App = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../003_Onlineexam/src/Onlineexam"));
-
         /// <summary>A minimal .xlsx: one sheet of inline strings, the first row the column names.</summary>
         static byte[] Xlsx(params string[][] rows)
         {
@@ -53,7 +51,7 @@ namespace OnlineExam.Tests
         public void AnXlsSheetFillsTheAdmissionTestResults()
         {
             Db.Sql("DELETE FROM RESULT_ADMTEST WHERE CANDIDATE_ID IN ('XLSCAND1', 'XLSCAND2')");
-            var b = Upload("WebForm9.aspx", Db.Unique("r") + ".xls", File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "../../../data/result.xls")));
+            var b = Upload("WebForm9.aspx", Db.Unique("r") + ".xls", File.ReadAllBytes(Path.Combine(Folders.Repo, "tests", "data", "result.xls")));
             Assert.Contains("Result uploaded.", b.Html);
             Assert.Equal("XLSCAND1\tAsha Rani\tJosé Lal\t40\t196\tYES\nXLSCAND2\tVikram Singh\tMohan Singh\t35\t170\tNO",
                 Db.Sql("SELECT CANDIDATE_ID, CANDIDATE_NAME, FATHER_NAME, IQ, GRAND, SELECTED FROM RESULT_ADMTEST WHERE CANDIDATE_ID IN ('XLSCAND1', 'XLSCAND2') ORDER BY 1"));
@@ -82,7 +80,7 @@ namespace OnlineExam.Tests
             var file = Db.Unique("o") + ".csv";
             var b = Upload(page, file, System.Text.Encoding.ASCII.GetBytes("id,name\nx1,Someone\n"));
             Assert.DoesNotContain("uploaded.", b.Html);
-            Assert.False(File.Exists(Path.Combine(App, folder, file)));
+            Assert.False(File.Exists(Path.Combine(Folders.App, folder, file)));
         }
     }
 }
