@@ -166,6 +166,14 @@ namespace OnlineExam.Tests
             Assert.Matches("<img id=\"[^\"]*Image2\" src=\"[^\"]*Uploads/" + file + "\"", b.Html);
             b.Get("Uploads/" + file);
             Assert.Equal(png, b.Bytes);
+
+            b.Get("Admin/CreateParagraphQuestion.aspx"); // an update with no new file keeps the image
+            b.Event(Link(b, file, "lnkedit"));
+            b.Attach("FileUpload2", "", Array.Empty<byte>());
+            b.Post("btn_save_sassion");
+            Assert.Equal("Updated", Message(b));
+            b.Get("Uploads/" + file);
+            Assert.Equal(png, b.Bytes);
         }
 
         [Fact]
@@ -194,9 +202,12 @@ namespace OnlineExam.Tests
             b.Post("btn_save_sassion", ("ddlcourse", "News"), ("ckdesc", text + " changed"));
             Assert.Equal("Updated", Message(b));
             Assert.Contains("<td>News</td><td>" + text + " changed</td>", b.Html);
-            b.Event(Link(b, text, "lnkdelete"));
+            b.Post("btn_save_sassion", ("ddlcourse", "Notice"), ("ckdesc", text + " next")); // after an update the button adds again
+            Assert.Equal("Saved", Message(b));
+            Assert.Contains("<td>News</td><td>" + text + " changed</td>", b.Html);
+            b.Event(Link(b, text + " changed", "lnkdelete"));
             Assert.Equal("Deleted", Message(b));
-            Assert.Equal("", Cells(b, text));
+            Assert.Equal("", Cells(b, text + " changed"));
         }
 
         // Merit list
@@ -245,6 +256,9 @@ namespace OnlineExam.Tests
             Assert.Matches("<input id=\"[^\"]*CheckBox1\" type=\"checkbox\" name=\"[^\"]*\" checked=\"checked\"", b.Html);
             b.Post("btn_save_sassion", ("txttestfee", "650"), ("CheckBox1", null));
             Assert.Equal("Updated", Message(b));
+            b.Post("btn_save_sassion", ("txttestnm", name + " next"), ("txttestfee", "700")); // after an update the button adds again
+            Assert.Equal("Saved", Message(b));
+            Assert.Equal("2", Db.Sql($"SELECT COUNT(*) FROM tbl_OnlineTestInfo WHERE testname LIKE '{name}%'"));
             b.Get("AdminPanel/onlinetestinfo.aspx");
             Assert.Matches("<td>" + name + "</td>.*<td>650</td><td>10</td><td>deactive</td>", Cells(b, name));
         }

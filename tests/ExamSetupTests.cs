@@ -88,6 +88,19 @@ namespace OnlineExam.Tests
             b.Get("Admin/CreateExam.aspx");
             Assert.Contains("alert('Not Allow ');location.href='Default.aspx'", b.Html);
             Assert.DoesNotContain("lnkedit", b.Html);
+
+            // a post from the refused page, or a visit to a page whose link is hidden, ends on the admin start page
+            var name = Db.Unique("Exam ");
+            foreach (var (page, start) in new[] { ("Admin/CreateExam.aspx", "/Admin/Default.aspx"), ("AdminPanel/CreateExam2.aspx", "/AdminPanel/Default.aspx") })
+            {
+                b.Get(page);
+                b.Post("btn_save_sassion", ("txtexamnm", name), ("txtnoofquestion", "5"), ("txttotalmark", "20"), ("txtpassper", "8"),
+                    ("txtexamdt", "21-11-2030"), ("txtduration", "30"), ("txtattempts", "1"));
+                Assert.Equal(start, b.Url.AbsolutePath);
+            }
+            Assert.Equal("0", Db.Sql($"SELECT COUNT(*) FROM Master_tblExam WHERE Exam = '{name}'"));
+            b.Get("Admin/Add_Course.aspx");
+            Assert.EndsWith("/Admin/Default.aspx", b.Url.AbsolutePath);
         }
 
         [Fact]
@@ -130,6 +143,8 @@ namespace OnlineExam.Tests
             Assert.DoesNotContain(s2, b.Html);
 
             Assert.EndsWith("/Student/Default.aspx", Browser.Login(s1, "pw1").Url.AbsolutePath);
+            b.Get("Uploads/" + s1 + ".csv"); // the list of passwords is not kept under its own name
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, b.Status);
         }
 
         [Fact]

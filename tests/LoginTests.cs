@@ -70,6 +70,7 @@ namespace OnlineExam.Tests
         [Theory]
         [InlineData("admin", "AdminPanel/Default.aspx")]
         [InlineData("user", "Student/Change_Password.aspx")]
+        [InlineData("user", "Student/StudentInbox.aspx")]
         public void LogoutEndsTheSession(string type, string guardedPage)
         {
             var b = Browser.Login(NewLogin(type), "pw1");

@@ -47,7 +47,9 @@ namespace OnlineExam.Tests
             {
                 var multi = new MultipartFormDataContent();
                 foreach (var kv in form) multi.Add(new StringContent(kv.Value), kv.Key);
-                foreach (var (n, f, data) in files) multi.Add(new ByteArrayContent(data), n, f);
+                foreach (var (n, f, data) in files)
+                    if (f != "") multi.Add(new ByteArrayContent(data), n, f);
+                    else multi.Add(new ByteArrayContent(data) { Headers = { { "Content-Disposition", $"form-data; name=\"{n}\"; filename=\"\"" } } });
                 files.Clear();
                 content = multi;
             }
@@ -55,7 +57,7 @@ namespace OnlineExam.Tests
         }
 
         readonly List<(string, string, byte[])> files = new();
-        /// <summary>Attaches a file to the next post, for the file input whose id or name is given.</summary>
+        /// <summary>Attaches a file to the next post, for the file input whose id or name is given; a file name "" posts the input left empty, as a browser does.</summary>
         public void Attach(string input, string fileName, byte[] data) => files.Add((Name(input), fileName, data));
 
         /// <summary>The form name of a control given by its name, its id or the end of its name (a link button's post-back target).</summary>

@@ -61,6 +61,8 @@ namespace OnlineExam.Tests
         public void AResultSheetReplacesTheRowsOfResult2()
         {
             Db.Sql("INSERT INTO result2 (candidateid, name) VALUES ('old', 'Old row')");
+            Browser.Login("admin", "admin123").Get("AdminPanel/pattern2.aspx"); // a visit alone keeps the stored rows
+            Assert.Equal("Old row", Db.Sql("SELECT name FROM result2 WHERE candidateid = 'old'"));
             string c1 = Db.Unique("c"), c2 = Db.Unique("c");
             var b = Upload("pattern2.aspx", c1 + ".xlsx", Xlsx(
                 new[] { "candidateid", "dob", "name", "father_name", "group", "exname", "clas", "status" },

@@ -15,7 +15,7 @@ namespace BAL
         /// </summary>
         public static string Chop(this string s, int length)
         {
-            if (string.IsNullOrEmpty(s))
+            if (string.IsNullOrWhiteSpace(s))
             {
                 throw new ArgumentNullException(s);
             }

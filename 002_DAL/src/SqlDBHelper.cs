@@ -111,7 +111,7 @@ namespace DAL
                        {
                            cmd.Parameters[outparameter].Direction = ParameterDirection.Output;
                            cmd.ExecuteScalar();
-                           response = (int)cmd.Parameters[outparameter].Value;
+                           response = System.Convert.ToDecimal(cmd.Parameters[outparameter].Value);
                        }
                    }
                    catch

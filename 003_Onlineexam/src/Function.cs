@@ -31,11 +31,16 @@ public class Function
     {
         int i = 0;
         SqlCommand cmd = new SqlCommand(query, con);
-        // Opened and closed by hand; if the command throws, Close is skipped and the connection
-        // stays open.
+        // Opened and closed by hand; closed also when the command throws.
         con.Open();
-        i = cmd.ExecuteNonQuery();
-        con.Close();
+        try
+        {
+            i = cmd.ExecuteNonQuery();
+        }
+        finally
+        {
+            con.Close();
+        }
         return i;
     }
 
@@ -119,7 +124,13 @@ public class Function
         }
     }
 
-
-    
+    /// <summary>
+    /// True when nothing is uploaded or the upload's extension is one of the given ones, so no upload is kept in
+    /// a web folder under an extension that the server runs.
+    /// </summary>
+    public static bool IsAllowedUpload(FileUpload upload, params string[] extensions)
+    {
+        return !upload.HasFile || extensions.Contains(System.IO.Path.GetExtension(upload.FileName).ToLowerInvariant());
+    }
 
 }

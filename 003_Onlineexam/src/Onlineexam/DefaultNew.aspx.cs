@@ -27,13 +27,13 @@ namespace Onlineexam
         {
             if (txtusername.Text != "")
             {
-                txtidentity = txtusername.Text.ToString();
-                txtpass = txtpassword.Text.ToString();
+                txtidentity = txtusername.Text.ToString().Trim();
+                txtpass = txtpassword.Text.ToString().Trim();
             }
             else
             {
-                txtidentity = txtusername2.Text.ToString();
-                txtpass = txtpassword2.Text.ToString();
+                txtidentity = txtusername2.Text.ToString().Trim();
+                txtpass = txtpassword2.Text.ToString().Trim();
             }
         }
 

@@ -80,7 +80,14 @@ namespace Onlineexam.Admin
                     CreateQuestion.Visible = true;
                     CreateSubject.Visible = true;
                     Map_Subject_Answer.Visible = true;
-
+                    // The pages behind the hidden links that have no refusal of their own refuse a teacher too.
+                    foreach (HtmlAnchor link in new HtmlAnchor[] { Mapp_Student_Exam, Add_Course, Message_Create, Upload_Logins })
+                    {
+                        if (string.Equals(link.HRef, Request.AppRelativeCurrentExecutionFilePath, StringComparison.OrdinalIgnoreCase))
+                        {
+                            Response.Redirect("~/Admin/Default.aspx");
+                        }
+                    }
                 }
             }
         }

@@ -140,7 +140,7 @@ namespace Onlineexam.Admin
             if (txtreply.Text.Trim() != "")
             {
                 sh.Get_Max_Srno_from_Virtal_Class("@OutVal");
-                if (sh.Add_Virtual_Inbox_Details(Convert.ToInt32(lblsubjectid.Text.Trim()), "ADMIN", "ADMIN", lblsubject.Text.Trim().Replace("'", "''"), txtreply.Text.Trim().Replace("'", "''"), lblsenderid.Text.Trim(), lblfrom.Text.Trim(), indianTime.ToLongDateString()+indianTime.ToLongTimeString(), indianTime.ToString("dd-MM-yyyy"), "NA", "NA", "NA", "N") == true && sh.Add_Virtual_OutBox_Details(Convert.ToInt32(lblsubjectid.Text.Trim()), "ADMIN", "ADMIN", lblsubject.Text.Trim().Replace("'", "''"), txtreply.Text.Trim().Replace("'", "''"), lblsenderid.Text.Trim(), lblfrom.Text.Trim(), indianTime.ToLongDateString() + indianTime.ToLongTimeString(), indianTime.ToString("dd-MM-yyyy"), "NA", "NA", "NA") == true)
+                if (sh.Add_Virtual_Inbox_Details(Convert.ToInt32(lblsubjectid.Text.Trim()), "ADMIN", "ADMIN", lblsubject.Text.Trim().Replace("'", "''"), txtreply.Text.Trim().Replace("'", "''"), lblsenderid.Text.Trim(), lblfrom.Text.Trim(), indianTime.ToLongDateString() + " " + indianTime.ToLongTimeString(), indianTime.ToString("dd-MM-yyyy"), "NA", "NA", "NA", "N") == true && sh.Add_Virtual_OutBox_Details(Convert.ToInt32(lblsubjectid.Text.Trim()), "ADMIN", "ADMIN", lblsubject.Text.Trim().Replace("'", "''"), txtreply.Text.Trim().Replace("'", "''"), lblsenderid.Text.Trim(), lblfrom.Text.Trim(), indianTime.ToLongDateString() + " " + indianTime.ToLongTimeString(), indianTime.ToString("dd-MM-yyyy"), "NA", "NA", "NA") == true)
                 {
                     popmsg.Pop("IconInfo", "Sent");
                 }

@@ -16,6 +16,10 @@ namespace Onlineexam.Admin
             if (Session["user_type"] != null && Session["user_type"].ToString() == "Teacher")
             {
                 Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "scrError", "alert('Not Allow ');location.href='Default.aspx'", true);
+                if (Page.IsPostBack)
+                {
+                    Response.Redirect("Default.aspx");
+                }
                 return;
             }
             if (!Page.IsPostBack)

@@ -105,7 +105,7 @@ namespace Onlineexam.Admin
                 }
                 else if (mh.UpdateParagraph(txtintake.Text.Trim(), Convert.ToInt32(HiddenField1.Value)) == true)
                 {
-                    if (ddlquestiontype.SelectedIndex == 2)
+                    if (ddlquestiontype.SelectedIndex == 2 && FileUpload2.HasFile)
                     {
                         targetpath = GetUploadPath(txtintake.Text.Trim());
                         FileUpload2.SaveAs(targetpath);

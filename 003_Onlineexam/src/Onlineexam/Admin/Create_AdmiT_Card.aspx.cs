@@ -84,6 +84,12 @@ namespace Onlineexam.Admin
             {
                 studentid = studentid.TrimEnd(',');
             }
+            if (!Function.IsAllowedUpload(FileUpload2, ".pdf", ".doc", ".docx", ".xls", ".xlsx", ".txt", ".jpg", ".jpeg", ".png", ".gif"))
+            {
+                popmsg.Visible = true;
+                popmsg.Pop("IconError", "Invalid File!!...");
+                return;
+            }
             if (btn_save_sassion.Text == "Save")
             {
                 if (sh.Add_Corespondance_Details(txttitle.Text.Trim().Replace("'", "''"), txtdate.Text.Trim(), FileUpload2.FileName, course, studentid))
@@ -111,6 +117,7 @@ namespace Onlineexam.Admin
                     popgrid2();
                 }
                 btn_save_sassion.Text = "Save";
+                rfvimage.Enabled = true;
             }
         }
 
@@ -173,7 +180,7 @@ namespace Onlineexam.Admin
                     txttitle.Text = dt.Rows[0]["Title"].ToString();
                     txtdate.Text = dt.Rows[0]["DateUpload"].ToString();
                     Label1.Text = dt.Rows[0]["FileName"].ToString();
-                    ddlcourse.SelectedValue = dt.Rows[0]["Course"].ToString();
+                    ddlcourse.SelectedIndex = ddlcourse.Items.IndexOf(ddlcourse.Items.FindByValue(dt.Rows[0]["Course"].ToString()));
                     HiddenField1.Value = e.CommandArgument.ToString();
                     popgrid1();
                     string[] regno = dt.Rows[0]["RegNo"].ToString().Split(',');

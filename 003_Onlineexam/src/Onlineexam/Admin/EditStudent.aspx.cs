@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -147,6 +148,12 @@ namespace Onlineexam.Admin
             string path_photo = string.Empty;
             string path_marksheet = string.Empty;
             string path_signature = string.Empty;
+            string[] images = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+            if (!Function.IsAllowedUpload(FileUpload1, images) || !Function.IsAllowedUpload(FileUpload3, images.Concat(new[] { ".pdf" }).ToArray()) || !Function.IsAllowedUpload(FileUpload4, images))
+            {
+                popmsg.Pop("IconError", "Invalid File!!...");
+                return;
+            }
             if (FileUpload1.HasFile)
             {
                 phphoto = "Photo_Of" + hdfreg.Value + System.IO.Path.GetExtension(FileUpload1.FileName);

@@ -57,6 +57,7 @@ namespace Onlineexam.Admin
                 {
                     popmsg.Pop(MessageBox.IconInfo, "Updated");
                     popgrid();
+                    btn_save_sassion.Text = "Save";
                 }
                 else
                 {

@@ -19,6 +19,10 @@ namespace Onlineexam.Admin
             if (Session["user_type"] != null && Convert.ToString(Session["user_type"]) == "Teacher")
             {
                 Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "scrError", "alert('Not Allow ');location.href='Default.aspx'", true);
+                if (Page.IsPostBack)
+                {
+                    Response.Redirect("Default.aspx");
+                }
             }
             else
             {

@@ -47,9 +47,11 @@ namespace Onlineexam.Admin
             {
                 try
                 {
-                    fileupload_tc.SaveAs(Server.MapPath("~/Uploads/") + fileupload_tc.FileName);
+                    // Kept under a name of its own, as a .csv: never a name the server runs, another upload's, or one to guess.
+                    string name = Guid.NewGuid().ToString("N") + ".csv";
+                    fileupload_tc.SaveAs(Server.MapPath("~/Uploads/") + name);
 
-                    HiddenField1.Value = "~/Uploads/" + fileupload_tc.FileName;
+                    HiddenField1.Value = "~/Uploads/" + name;
 
                     DataTable dt = new DataTable();
                     dt.Columns.Add("id");

@@ -45,7 +45,7 @@ namespace Onlineexam.AdminPanel
                                     uplodedfiles = uplodedfiles + 1;
                                     string folderpath = string.Empty;
                                     string filepath = string.Empty;
-                                    switch (ext)
+                                    switch (ext.ToLower())
                                     {
 
                                         case ".xlsx":

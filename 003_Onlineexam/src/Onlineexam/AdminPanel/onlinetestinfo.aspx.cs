@@ -51,6 +51,7 @@ namespace Onlineexam.AdminPanel
                 {
                     popmsg.Pop(MessageBox.IconInfo, "Saved");
                     resetitem();
+                    display();
                 }
             }
             else if (btn_save_sassion.Text == "Update")
@@ -59,6 +60,7 @@ namespace Onlineexam.AdminPanel
                 {
                     popmsg.Pop(MessageBox.IconInfo, "Updated");
                     resetitem();
+                    display();
                 }
             }
 
@@ -112,6 +114,7 @@ namespace Onlineexam.AdminPanel
             txttestclass.Text = "";
             txttime2.Text = "";
             CheckBox1.Checked = false;
+            btn_save_sassion.Text = "Save";
         }
 
     }

@@ -17,6 +17,11 @@ namespace Onlineexam.AdminPanel
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            // The sheet's rows replace the stored ones only when a sheet is uploaded.
+            if (!FileUpload1.HasFile)
+            {
+                return;
+            }
             string connection = System.Configuration.ConfigurationManager.ConnectionStrings["OnlineExam"].ConnectionString;
             SqlConnection conn = new SqlConnection(connection);
             string query = "truncate table result2";

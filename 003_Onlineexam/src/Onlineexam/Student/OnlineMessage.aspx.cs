@@ -38,10 +38,10 @@ namespace Onlineexam.Student
             {
                 string sendid = Session["AccessId_User"].ToString();
                 Label sendname = (Label)Master.FindControl("lblnm");
-                if (sh.Add_Virtual_Class_Details(sendid, sendname.Text.Trim(), txtsubject.Text.Trim().Replace("'", "''"), txtquestion.Text.Trim().Replace("'", "''"), "ADMIN", lblteachernm.Text.Trim(), indianTime.ToLongDateString() + indianTime.ToLongTimeString(), indianTime.ToString("dd-MM-yyyy"), "NA", "NA", "NA", "N"))
+                if (sh.Add_Virtual_Class_Details(sendid, sendname.Text.Trim(), txtsubject.Text.Trim().Replace("'", "''"), txtquestion.Text.Trim().Replace("'", "''"), "ADMIN", lblteachernm.Text.Trim(), indianTime.ToLongDateString() + " " + indianTime.ToLongTimeString(), indianTime.ToString("dd-MM-yyyy"), "NA", "NA", "NA", "N"))
                 {
                     int maxsrno = sh.Get_Max_Srno_from_Virtal_Class("@OutVal");
-                    if (sh.Add_Virtual_Inbox_Details(maxsrno,sendid, sendname.Text.Trim(), txtsubject.Text.Trim().Replace("'", "''"), txtquestion.Text.Trim().Replace("'", "''"), "ADMIN", lblteachernm.Text.Trim(),  indianTime.ToLongDateString()+indianTime.ToLongTimeString() ,indianTime.ToString("dd-MM-yyyy"), "NA","NA", "NA", "N") && sh.Add_Virtual_OutBox_Details(maxsrno, sendid, sendname.Text.Trim(), txtsubject.Text.Trim().Replace("'", "''"), txtquestion.Text.Trim().Replace("'", "''"), "ADMIN", lblteachernm.Text.Trim(), indianTime.ToLongDateString() + indianTime.ToLongTimeString(), indianTime.ToString("dd-MM-yyyy"), "NA", "NA", "NA"))
+                    if (sh.Add_Virtual_Inbox_Details(maxsrno,sendid, sendname.Text.Trim(), txtsubject.Text.Trim().Replace("'", "''"), txtquestion.Text.Trim().Replace("'", "''"), "ADMIN", lblteachernm.Text.Trim(),  indianTime.ToLongDateString() + " " + indianTime.ToLongTimeString() ,indianTime.ToString("dd-MM-yyyy"), "NA","NA", "NA", "N") && sh.Add_Virtual_OutBox_Details(maxsrno, sendid, sendname.Text.Trim(), txtsubject.Text.Trim().Replace("'", "''"), txtquestion.Text.Trim().Replace("'", "''"), "ADMIN", lblteachernm.Text.Trim(), indianTime.ToLongDateString() + " " + indianTime.ToLongTimeString(), indianTime.ToString("dd-MM-yyyy"), "NA", "NA", "NA"))
                     {
                         popmsg.Pop("IconInfo",  "Sent");
                     }

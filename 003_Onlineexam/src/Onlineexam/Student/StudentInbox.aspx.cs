@@ -19,10 +19,10 @@ namespace Onlineexam.Student
                     ClientScript.RegisterClientScriptBlock(this.GetType(), "scrError", "alert('Your are not an authenticate user. Please contact to administrator?');location.href='Default.aspx'", true);
                     return;
                 }
-            }
 
-            popinbox();
-            popcount();
+                popinbox();
+                popcount();
+            }
         }
         private void popcount()
         {

@@ -21,6 +21,10 @@ namespace RALVINIX.AdminPanel
             if (Session["user_type"] != null && Session["user_type"].ToString() == "Teacher")
             {
                 Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "scrError", "alert('Not Allow ');location.href='Default.aspx'", true);
+                if (Page.IsPostBack)
+                {
+                    Response.Redirect("Default.aspx");
+                }
                 return;
             }
             if (!Page.IsPostBack)
