@@ -50,9 +50,9 @@ namespace RALVINIX.Student
         Function fn = new Function();
 
         /// <summary>
-        /// Counts the remaining exam time down on a background thread, one second per loop, for as
-        /// long as the process runs. It is kept in Session so that Timer1_Tick can read TimeLeft on
-        /// each postback.
+        /// Counts the remaining exam time down on a background thread, one second per loop, until
+        /// the time is up. It is kept in Session so that Timer1_Tick can read TimeLeft on each
+        /// postback.
         /// </summary>
         public class CountDown
         {
@@ -66,15 +66,16 @@ namespace RALVINIX.Student
             {
                 System.Threading.ThreadStart ts = delegate()
                 {
-                    while (true)
+                    while (TimeLeft > TimeSpan.Zero)
                     {
                         System.Threading.Thread.Sleep(1000);
-                        // TimeLeft keeps decreasing past zero. Timer1_Tick treats any value not
-                        // above zero as expired.
+                        // The loop ends once TimeLeft reaches zero or below. Timer1_Tick treats
+                        // any value not above zero as expired.
                         TimeLeft = TimeLeft.Subtract(TimeSpan.Parse("00:00:01"));
                     }
                 };
                 thread = new System.Threading.Thread(ts);
+                thread.IsBackground = true;
                 thread.Start();
             }
         }
@@ -239,7 +240,6 @@ namespace RALVINIX.Student
             DataTable dt3 = new DataTable();
             string qid = "";
             // ViewState["totalquestion"] accumulates the questions of every subject opened so far.
-            // Fianl_Result_Save scores only the answers it can find in this table.
             dt3 = (DataTable)ViewState["totalquestion"];
             if (dt3 != null)
             {
@@ -795,6 +795,7 @@ namespace RALVINIX.Student
                     System.Drawing.Bitmap myBitmap = new System.Drawing.Bitmap(path1);
                     heightimg = myBitmap.Height.ToString();
                     string widthimg = myBitmap.Width.ToString();
+                    myBitmap.Dispose();
 
                     if (Convert.ToInt32(heightimg) >= 200 && Convert.ToInt32(dtq_opt.Rows.Count) == 10)
                     {
@@ -1259,8 +1260,8 @@ namespace RALVINIX.Student
 
         /// <summary>
         /// Scores every saved answer for this exam and student, then stores the overall result and
-        /// one total per subject. Only questions present in ViewState["totalquestion"] are scored,
-        /// so that table must already hold every subject the student opened.
+        /// one total per subject. The questions are read from the exam's subjects, so the answers
+        /// of every subject count, whichever this page instance has opened.
         /// </summary>
         private void Fianl_Result_Save()
         {
@@ -1287,12 +1288,12 @@ namespace RALVINIX.Student
             string[,] subjectwisemarks = new string[20, 2];
             string subjectid = "";
             string negmarks1 = "";
-            DataTable dt2 = (DataTable)ViewState["totalquestion"];
+            DataTable dt2 = sh.Get_Question_Details_By_ExamId(Session["ExamId"].ToString());
             int flag1 = 0;
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                // The status row's QID is matched against the merged question table. A saved
-                // answer whose question is not in that table is skipped entirely.
+                // The status row's QID is matched against the exam's questions. A saved answer
+                // whose question is not in the exam is skipped entirely.
                 DataRow[] result = dt2.Select("QuestionId='" + dt.Rows[i]["QID"].ToString() + "'");
                 if (result.Length > 0)
                 {
