@@ -592,7 +592,7 @@ namespace Onlineexam.Student
             lblquestionno.Text = hdf_total.Value;
 
             enable_disable_next_prev();
-            if (Convert.ToInt32(hdf_total.Value) == 0)
+            if (Convert.ToInt32(hdf_total.Value) <= 1)
             {
                 btnbprev.Enabled = false;
 
@@ -601,7 +601,7 @@ namespace Onlineexam.Student
         }
         protected void btnbmark_Click(object sender, EventArgs e)
         {
-            int count = 1;
+            int count = 0;
             popmsg.Visible = false;
             foreach (RepeaterItem item in rep_question.Items)
             {
@@ -620,7 +620,7 @@ namespace Onlineexam.Student
                         return;
                     }
                 }
-                if (cb.Visible == true)
+                else if (cb.Visible == true)
                 {
                     for (int i = 0; i < cb.Items.Count; i++)
                     {
@@ -824,7 +824,7 @@ namespace Onlineexam.Student
             string sid = "";
             string m = "";
             double rex = 0;
-            DataTable tablefinal = (DataTable)ViewState["totalquestion"];
+            DataTable tablefinal = sh.Get_Question_Details_By_ExamId(Session["ExamId"].ToString());
             int arprint;
             for (arprint = 0; arprint < resultcount.Rows.Count; arprint++)
             {
@@ -975,13 +975,14 @@ namespace Onlineexam.Student
             {
                 ThreadStart start = delegate
                 {
-                    while (true)
+                    while (TimeLeft > TimeSpan.Zero)
                     {
                         Thread.Sleep(1000);
                         TimeLeft = TimeLeft.Subtract(TimeSpan.Parse("00:00:01"));
                     }
                 };
                 thread = new Thread(start);
+                thread.IsBackground = true;
                 thread.Start();
             }
         }
