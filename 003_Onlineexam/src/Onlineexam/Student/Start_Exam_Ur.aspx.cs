@@ -49,7 +49,7 @@ namespace Onlineexam.Student
             {
                 ThreadStart tst = delegate
                 {
-                    while (true)
+                    while (this.TimeLeft > TimeSpan.Zero)
                     {
                        
                         Thread.Sleep(1000);
@@ -57,6 +57,7 @@ namespace Onlineexam.Student
                     }
                 };
                 thread = new Thread(tst);
+                thread.IsBackground = true;
                 thread.Start();
             }
         }
@@ -137,7 +138,7 @@ namespace Onlineexam.Student
             qid = "QID" + count;
             lblqno.Text = qid;
 
-            while (count > 0)
+            while (count > 0 && sh.GetTotalQuestion_BySubId(Convert.ToInt32(lblsubid.Text), "@OutVal") > 0)
             {
                 DataTable data = sh.Get_Question_Details_By__ExamId_SubjectId_QuesId(Session["ExamId"].ToString(), Convert.ToInt32(lblsubid.Text), lblqno.Text);
                 if (data.Rows.Count > 0)
@@ -209,7 +210,7 @@ namespace Onlineexam.Student
                     qid = "";
                     qid = "QID" + count;
                     lblqno.Text = qid;
-                    if (sh.GetTotalQuestion_BySubId(Convert.ToInt32(lblsubid.Text), "@OutVal") == Convert.ToInt32(hdf_total.Value))
+                    if (sh.GetTotalQuestion_BySubId(Convert.ToInt32(lblsubid.Text), "@OutVal") <= Convert.ToInt32(hdf_total.Value))
                     {
                         found = true;
                         btnbnex.Enabled = false;
@@ -424,7 +425,7 @@ namespace Onlineexam.Student
 
         protected void btnbmark_Click(object sender, EventArgs e)
         {
-            int count = 1;
+            int count = 0;
             popmsg.Visible = false;
             foreach (RepeaterItem i in rep_question.Items)
             {
