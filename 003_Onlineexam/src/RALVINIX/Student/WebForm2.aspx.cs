@@ -91,7 +91,10 @@ namespace RALVINIX.Student
         {
             DataTable dt1 = (DataTable)this.ViewState["Allquestion"];
             j = (int)(this.ViewState["currentquestion"]);
-            j++;
+            if (j + 1 < dt1.Rows.Count)
+            {
+                j++;
+            }
             int[] allowedIndices = { j };
             DataTable dt2 = dt1.AsEnumerable().Where((r, i) => allowedIndices.Contains(i)).CopyToDataTable();
             rep_question.DataSource = dt2;
