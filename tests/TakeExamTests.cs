@@ -56,11 +56,14 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
             Assert.Matches("checked=\"checked\" value=\"4\"|value=\"4\" checked=\"checked\"", b.Html);
             b.Post("btnbnex");
             Assert.Contains("Even numbers?", b.Html);
+            var (_, earlier) = MakeExam();                          // marks of an earlier exam of the same student
+            Db.Sql($"INSERT INTO subjectwisemarks (examid, regno, subjectid, subjectnm, totalmarks) SELECT '{earlier}', '{regno}', SubId, '', '4' FROM Mapp_Subject_Exam WHERE ExamId = '{earlier}'");
             b.Post("btnfinish", ("CheckBoxList1$0", "2"));          // "2" alone: wrong
             Assert.EndsWith("/Student/Student_Report.aspx", b.Url.AbsolutePath);
             Assert.Equal("2.00\t1.00\t1.00\tPASS", Result(regno, exam));
             Assert.Contains("PASS", b.Html);
             Assert.Contains(">1.00<", b.Html);
+            Assert.DoesNotContain(earlier, b.Html);
         }
 
         [Theory]
@@ -80,6 +83,7 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
             Assert.Contains("Even numbers?", b.Html);
             b.Post("btnbprev");
             Assert.Matches("checked=\"checked\" value=\"4\"|value=\"4\" checked=\"checked\"", b.Html);
+            Assert.Matches("btnbprev\"[^>]*disabled", b.Html);
             b.Post("btnbmark");
             Assert.Contains("Even numbers?", b.Html);
             Assert.Contains(markedClass, b.Html);
@@ -99,6 +103,50 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
             b.Event("Timer1", "", ("RadioButtonList1", "4"));
             Assert.EndsWith("/Student/Student_Report.aspx", b.Url.AbsolutePath);
             Assert.Equal("2.00\t0.00\t2.00\tPASS", Result(regno, exam));
+        }
+
+        [Theory]
+        [InlineData("StartExam")]
+        [InlineData("Start_Exam_Ur2")]
+        public void AnExamFinishedAfterItsPageIsReloadedIsScored(string page)
+        {
+            var (regno, exam) = MakeExam();
+            var b = ChooseExam(regno);
+            if (page == "StartExam") b.Post("Button1");
+            else { b.Get("Student/ExamNotice.aspx"); b.Post("ContentPlaceHolder1$Button1"); }
+            b.Post("rep_subjects$ctl00$Button1");
+            b.Post("btnbnex", ("RadioButtonList1", "4"));
+            b.Get("Student/" + page + ".aspx");                    // the student reloads the page
+            b.Post("btnfinish");
+            Assert.EndsWith("/Student/Student_Report.aspx", b.Url.AbsolutePath);
+            Assert.Equal("2.00\t0.00\t2.00\tPASS", Result(regno, exam));
+        }
+
+        [Fact]
+        public void ASubjectWithoutQuestionsOpensOnStartExamUr()
+        {
+            var (regno, exam) = MakeExam();
+            Db.Sql($"INSERT INTO Master_tblSubject (Subject) VALUES ('No questions'); INSERT INTO Mapp_Subject_Exam (ExamId, SubId) VALUES ('{exam}', LAST_INSERT_ID());");
+            var b = ChooseExam(regno);
+            b.Get("Student/Start_Exam_Ur.aspx");
+            b.Post("rep_subjects$ctl01$Button1");                  // the subject without questions
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            b.Post("btnbnex");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+        }
+
+        [Fact]
+        public void TheQuestionPreviewStaysOnItsLastQuestion()
+        {
+            Db.Sql(@"INSERT IGNORE INTO Master_tblSubject (Srno, Subject) VALUES (1, 'Preview');
+INSERT INTO Master_tblQuestion (QuestionId, Question, NoofOption, Noofanswer, Type, sid) SELECT 'QPREVIEW', 'Preview?', 0, 1, 'Text', '1' FROM DUAL
+  WHERE NOT EXISTS (SELECT 1 FROM Mapp_Subject_Question_Details WHERE SubjectId = 1);
+INSERT INTO Mapp_Subject_Question_Details (SubjectId, QuestionId) SELECT 1, 'QPREVIEW' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Mapp_Subject_Question_Details WHERE SubjectId = 1);");
+            int n = int.Parse(Db.Sql("SELECT COUNT(*) FROM Mapp_Subject_Question_Details m JOIN Master_tblQuestion q ON q.QuestionId = m.QuestionId WHERE m.SubjectId = 1"));
+            var b = new Browser();
+            b.Get("Student/WebForm2_2.aspx");
+            for (int i = 0; i < n; i++) b.Post("btnbnex");      // the last Next is pressed on the last question
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
         }
 
         [Fact]
