@@ -78,6 +78,20 @@ namespace OnlineExam.Tests
             e.Student.Post("Button1");
             Assert.Equal("%PDF", Encoding.ASCII.GetString(e.Student.Bytes, 0, 4));
             Assert.Contains(e.Name, Pdf.Text(e.Student.Bytes));
+            Assert.EndsWith("%%EOF", e.Student.Html.TrimEnd());
+        }
+
+        [Theory]
+        [InlineData("Student/_result.aspx")]
+        [InlineData("Student/WebForm3.aspx")]
+        public void ResultCardWithoutItsExamShowsTheMarksWithoutAVerdict(string page)
+        {
+            var e = Finished();
+            Db.Sql($"DELETE FROM Master_tblExam WHERE ExamId = '{e.ExamId}'");
+            e.Student.Get(page);
+            Assert.Contains("Maths " + e.ExamId, e.Student.Html);
+            Assert.Contains("3.00", e.Student.Html);
+            Assert.DoesNotContain("Qualified", e.Student.Html);
         }
 
         [Fact]

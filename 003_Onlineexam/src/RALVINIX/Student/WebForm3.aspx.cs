@@ -80,8 +80,7 @@ namespace RALVINIX.Student
 
 
                 DataTable dt1 = new DataTable();
-                // Uses lblregno.Text, which is empty when getstudentinfo4result returned no rows.
-                dt1 =mh.getsubjectwisemarks(lblregno.Text, eid);
+                dt1 =mh.getsubjectwisemarks(email, eid);
 
 
 
@@ -90,14 +89,17 @@ namespace RALVINIX.Student
 
 
                 // Qualified when obtained marks reach the threshold, e.g. 40 against 40 qualifies;
-                // an empty label or threshold throws in Convert.ToDecimal.
-                if (Convert.ToDecimal(lblmobtain.Text) >= Convert.ToDecimal(marks))
+                // without a threshold no verdict is shown.
+                if (marks != "")
                 {
-                    lblresultmsg.Text = "You Are Qualified";
-                }
-                else
-                {
-                    lblresultmsg.Text = "You are Not Qualified";
+                    if (Convert.ToDecimal(lblmobtain.Text) >= Convert.ToDecimal(marks))
+                    {
+                        lblresultmsg.Text = "You Are Qualified";
+                    }
+                    else
+                    {
+                        lblresultmsg.Text = "You are Not Qualified";
+                    }
                 }
 
 
@@ -149,7 +151,6 @@ namespace RALVINIX.Student
                pdfDoc.Close();
 
 
-               Response.Write(pdfDoc);
                Response.End();
 
            }

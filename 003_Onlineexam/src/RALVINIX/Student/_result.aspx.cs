@@ -54,17 +54,20 @@ namespace RALVINIX.Student
                     Response.Redirect("default.aspx");
                 }
 
-                DataTable dt2 = mh.getsubjectwisemarks(lblregno.Text,examid);
+                DataTable dt2 = mh.getsubjectwisemarks(regno,examid);
                 GridView1.DataSource = dt2;
                 GridView1.DataBind();
 
-                if (Convert.ToDecimal(lblmobtain.Text) >= Convert.ToDecimal(marks))
+                if (marks != "")
                 {
-                    lblresultmsg.Text = "You Are Qualified";
-                }
-                else
-                {
-                    lblresultmsg.Text = "You are Not Qualified";
+                    if (Convert.ToDecimal(lblmobtain.Text) >= Convert.ToDecimal(marks))
+                    {
+                        lblresultmsg.Text = "You Are Qualified";
+                    }
+                    else
+                    {
+                        lblresultmsg.Text = "You are Not Qualified";
+                    }
                 }
             }
         }
@@ -94,7 +97,6 @@ namespace RALVINIX.Student
             pdfDoc.Open();
             htmlparser.Parse(sr);
             pdfDoc.Close();
-            Response.Write(pdfDoc);
             Response.End();
         }
     }
