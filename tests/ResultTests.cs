@@ -114,17 +114,48 @@ namespace OnlineExam.Tests
             Assert.Contains("<td>Five</td><td>A</td><td>Six</td>", e.Student.Html);
         }
 
-        [Fact]
-        public void RecalculationGivesTheExamsMarks()
+        [Theory]
+        [InlineData("{0}")]
+        [InlineData(" {0} ")]
+        public void RecalculationGivesTheExamsMarks(string typed)
         {
             var e = Finished();
             Db.Sql($"UPDATE tbl_FinalResult SET FinalMarks = 0 WHERE RegNo = '{e.Reg}'; UPDATE subjectwisemarks SET totalmarks = '0' WHERE regno = '{e.Reg}';");
             var b = Admin();
             b.Get("AdminPanel/recalculate.aspx");
-            b.Post("Button1", ("ddlexam", e.ExamId), ("txtregno", e.Reg));
+            b.Post("Button1", ("ddlexam", e.ExamId), ("txtregno", string.Format(typed, e.Reg)));
             Assert.Contains("Updated", b.Html);
             Assert.Contains(e.Name, b.Html);
             Assert.Equal("3.00\t3", Db.Sql($"SELECT r.FinalMarks, w.totalmarks FROM tbl_FinalResult r JOIN subjectwisemarks w ON w.regno = r.RegNo WHERE r.RegNo = '{e.Reg}'"));
+        }
+
+        [Fact]
+        public void RecalculationOfAnUnknownRegNoSavesNothing()
+        {
+            var e = Finished();
+            var b = Admin();
+            b.Get("AdminPanel/recalculate.aspx");
+            b.Post("Button1", ("ddlexam", e.ExamId), ("txtregno", e.Reg + "x"));
+            Assert.Contains("Invalid Reg. No.", b.Html);
+            Assert.Equal("0", Db.Sql($"SELECT COUNT(*) FROM tbl_FinalResult WHERE RegNo = '{e.Reg}x'"));
+        }
+
+        [Fact]
+        public void RecalculationCountsAnExamOfTwentySubjects()
+        {
+            var e = Finished();
+            for (int i = 0; i < 19; i++)
+            {
+                var sub = Db.Sql($"INSERT INTO Master_tblSubject (Subject) VALUES ('S{i} {e.ExamId}'); SELECT LAST_INSERT_ID();");
+                Db.Sql($"INSERT INTO Mapp_Subject_Exam VALUES ('{e.ExamId}', {sub}); INSERT INTO Mapp_Subject_Question_Details VALUES ({sub}, '{e.ExamId}s{i}');" +
+                       $"INSERT INTO Master_tblQuestion (QuestionId, Question, NoofOption, Noofanswer, Marks, NegMarks, Answers, Type, sid, qtype) VALUES ('{e.ExamId}s{i}', 'Q{i}', 4, 1, 4, 1, 'Four', 'Text', '{sub}', '1');" +
+                       $"INSERT INTO Test_tblTempStatus (QID, ExamId, StuRegNo, Opt, Status, Noofasn, subjectid) VALUES ('{e.ExamId}s{i}', '{e.ExamId}', '{e.Reg}', 'Four', 'A', 1, '{sub}');");
+            }
+            var b = Admin();
+            b.Get("AdminPanel/recalculate.aspx");
+            b.Post("Button1", ("ddlexam", e.ExamId), ("txtregno", e.Reg));
+            Assert.Contains("Updated", b.Html);
+            Assert.Equal("79.00\t20", Db.Sql($"SELECT FinalMarks, (SELECT COUNT(*) FROM subjectwisemarks WHERE regno = '{e.Reg}') FROM tbl_FinalResult WHERE RegNo = '{e.Reg}'"));
         }
 
         [Fact]

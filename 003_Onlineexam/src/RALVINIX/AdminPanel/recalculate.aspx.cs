@@ -38,6 +38,12 @@ namespace RALVINIX.AdminPanel
 
         protected void Button1_Click(object sender, EventArgs e)
         {
+            txtregno.Text = txtregno.Text.Trim();
+            if (fn.display("select name from O_E_Log1 where id='" + txtregno.Text.Replace("'", "''") + "'").Rows.Count == 0)
+            {
+                popmsg.Pop(Onlineexam.MessageBox.IconError, "Invalid Reg. No.");
+                return;
+            }
             DataTable dt = fn.display("select * from Mapp_Subject_Exam where ExamId='"+ddlexam.SelectedValue.ToString().Replace("'", "''")+"'");
            
             DataTable dt2 = new DataTable();
@@ -84,7 +90,7 @@ namespace RALVINIX.AdminPanel
             int NoOfQuestion = 0;
             
 
-            string[,] avinished = new string[20, 2];
+            string[,] avinished = new string[dt1.Rows.Count + 1, 2];
             string subject="";
             string marks = "";
             int p = 0;
