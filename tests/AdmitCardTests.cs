@@ -45,6 +45,17 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
             Assert.Equal(holdsTheName, Pdf.Text(b.Bytes).Contains("(Card " + regno + ")"));
         }
 
+        [Theory]
+        [InlineData("Student/WebForm2.aspx", "btnExport")]
+        [InlineData("Student/AdmitCard.aspx", "ContentPlaceHolder1$Button1")]
+        public void TheCardPdfEndsWithThePdf(string page, string button)
+        {
+            var b = Browser.Login(NewStudent(), "pw");
+            b.Get(page);
+            b.Post(button);
+            Assert.EndsWith("%%EOF", b.Html.TrimEnd());
+        }
+
         [Fact]
         public void AStudentWithoutAnExamSeesNoCard()
         {
@@ -56,11 +67,14 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
             b.Get("Admit_Card_Print.aspx");
             Assert.Contains("No admit card to show.", b.Html);
             Assert.DoesNotContain("office_lblregno", b.Html);
+            b.Get("Student/WebForm2.aspx");
+            Assert.Contains("<h3>Admit Card</h3>", b.Html);
         }
 
         [Theory]
         [InlineData("admitcard.aspx")]
         [InlineData("Student/AdmitCard.aspx")]
+        [InlineData("Student/WebForm2.aspx")]
         public void WithoutALoginTheCardGoesToTheLogin(string page)
         {
             var b = new Browser();

@@ -50,12 +50,13 @@ namespace Onlineexam.Student
             return cell;
         }
         /// <summary>
-        /// The text, size, weight and family arguments are not applied, so the returned cell is
-        /// empty; only alignment and padding take effect.
+        /// The text in black, in the given size, weight and family.
         /// </summary>
         private static PdfPCell CreateCell(string text, int fontSize, int align, int fontWeight, string fontFamily)
         {
-            PdfPCell cell = new PdfPCell();
+            Phrase phrase = new Phrase();
+            phrase.Add(new Chunk(text, iTextSharp.text.FontFactory.GetFont(fontFamily, fontSize, fontWeight, iTextSharp.text.BaseColor.BLACK)));
+            PdfPCell cell = new PdfPCell(phrase);
 
             cell.BorderColor = iTextSharp.text.BaseColor.WHITE;
             cell.VerticalAlignment = PdfPCell.ALIGN_TOP;
@@ -65,12 +66,13 @@ namespace Onlineexam.Student
             return cell;
         }
         /// <summary>
-        /// Same as CreateCell: only the dark background, alignment and padding are applied, the
-        /// label text is not.
+        /// Same as CreateCell, in white on a dark background.
         /// </summary>
         private static PdfPCell CreateHeaderCell(string text, int fontSize, int align, int fontWeight, string fontFamily)
         {
-            PdfPCell cell = new PdfPCell();
+            Phrase phrase = new Phrase();
+            phrase.Add(new Chunk(text, iTextSharp.text.FontFactory.GetFont(fontFamily, fontSize, fontWeight, iTextSharp.text.BaseColor.WHITE)));
+            PdfPCell cell = new PdfPCell(phrase);
             cell.BackgroundColor = iTextSharp.text.BaseColor.DARK_GRAY;
             cell.BorderColor = iTextSharp.text.BaseColor.WHITE;
             cell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
@@ -97,8 +99,8 @@ namespace Onlineexam.Student
             return cell;
         }
         /// <summary>
-        /// Builds the hall ticket PDF in memory; any exception is swallowed and a partial or empty
-        /// stream is returned.
+        /// Builds the hall ticket PDF in memory; any exception is passed on to the caller rather
+        /// than a partial or empty stream returned.
         /// </summary>
         public static System.IO.MemoryStream GetPdfContentsAsMemoryStream(Dictionary<string, string> CandidateData)
         {
@@ -237,6 +239,7 @@ namespace Onlineexam.Student
                 EXTable.AddCell(cell4);
 
                 cell4 = CreateCell(CandidateData["ExamTime"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell4.Colspan = 3;
                 EXTable.AddCell(cell4);
 
                 doc.Add(EXTable);
@@ -310,11 +313,12 @@ namespace Onlineexam.Student
                 cell8.BorderColor = iTextSharp.text.BaseColor.BLACK;
                 SIGNTable.AddCell(cell8);
 
-                // hh is the 12-hour clock with no AM/PM, so 09:00 and 21:00 print alike.
-                PdfPCell cell10 = CreateCell(String.Format("{0:dd-MM-yyyy hh:mm:ss}", DateTime.Now), 7, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                // hh is the 12-hour clock, so tt adds AM/PM to tell 09:00 from 21:00.
+                PdfPCell cell10 = CreateCell(String.Format("{0:dd-MM-yyyy hh:mm:ss tt}", DateTime.Now), 7, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
                 cell10.VerticalAlignment = PdfPCell.ALIGN_BOTTOM;
                 cell10.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                 cell10.BorderColor = iTextSharp.text.BaseColor.BLACK;
+                cell10.Colspan = 2;
                 SIGNTable.AddCell(cell10);
 
                 doc.Add(SIGNTable);
@@ -335,7 +339,7 @@ namespace Onlineexam.Student
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             return imemory;
         }
@@ -369,7 +373,6 @@ namespace Onlineexam.Student
             pdfDoc.Close();
 
 
-            Response.Write(pdfDoc);
             Response.End();
         }
         /// <summary>

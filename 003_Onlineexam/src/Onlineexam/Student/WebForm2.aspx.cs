@@ -18,18 +18,22 @@ namespace  Onlineexam.Student
         BAL.MasterHandler mh = new BAL.MasterHandler();
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            if (Session["AccessId_User"] == null)
+            {
+                Response.Redirect("~/Default.aspx");
+            }
 
             if (!IsPostBack)
             {
-                // Session value must be set by login; a missing key throws here before any query
-                // runs.
                 string email = Session["AccessId_User"].ToString();
                 DataTable dt = new DataTable();
                 dt = mh.getadmitcard(email);
-                // Assumes getadmitcard returns at least one row; an empty table throws on Rows[0].
-                lblexamdate.Text = dt.Rows[0]["ExamDate"].ToString();
-                lblexamtime.Text = dt.Rows[0]["ExamTime"].ToString();
+                // A student with no exam has no admit card row; the labels stay empty.
+                if (dt.Rows.Count > 0)
+                {
+                    lblexamdate.Text = dt.Rows[0]["ExamDate"].ToString();
+                    lblexamtime.Text = dt.Rows[0]["ExamTime"].ToString();
+                }
                 
                 DetailsView1.DataSource = dt;
                 DetailsView1.DataBind();
@@ -81,7 +85,6 @@ namespace  Onlineexam.Student
             pdfDoc.Close();
 
 
-            Response.Write(pdfDoc);
             // Response.End stops the request here, so the rebinding below never runs on this
             // request.
             Response.End();
