@@ -47,6 +47,7 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
 
         [Theory]
         [InlineData("Student/WebForm2.aspx", "btnExport")]
+        [InlineData("admitcard.aspx", "Button1")]
         [InlineData("Student/AdmitCard.aspx", "ContentPlaceHolder1$Button1")]
         public void TheCardPdfEndsWithThePdf(string page, string button)
         {

@@ -163,6 +163,7 @@ namespace OnlineExam.Tests
         {
             var one = Finished();
             var two = Finished();
+            Db.Sql($"INSERT INTO subjectwisemarks (examid, regno, subjectid, subjectnm, totalmarks) SELECT '{two.ExamId}', '{one.Reg}', SubId, 'Second', '1' FROM Mapp_Subject_Exam WHERE ExamId = '{two.ExamId}'"); // one also sat a second exam
             var b = Admin();
             b.Get("AdminPanel/result_new.aspx");
             string Section(Exam e) => Regex.Match(b.Html, "<h4>[^<]*<span[^>]*>" + e.Reg + "</span>.*?(?=<h4>|</form>)", RegexOptions.Singleline).Value;

@@ -139,7 +139,8 @@ INSERT INTO Mapp_Student_Exam (ExamId, RegNo) VALUES ('{exam}', '{regno}');");
         public void TheQuestionPreviewStaysOnItsLastQuestion()
         {
             Db.Sql(@"INSERT IGNORE INTO Master_tblSubject (Srno, Subject) VALUES (1, 'Preview');
-INSERT INTO Master_tblQuestion (QuestionId, Question, NoofOption, Noofanswer, Type, sid) SELECT 'QPREVIEW', 'Preview?', 0, 1, 'Text', '1' FROM DUAL
+INSERT INTO Master_tblQuestion (QuestionId, Question, NoofOption, Noofanswer, Marks, NegMarks, Status, Options, Answers, ParagraphId, Type, sid, qtype)
+  SELECT 'QPREVIEW', 'Preview?', 0, 1, 1, 0, 'Y', '', '', 0, 'Text', '1', '1' FROM DUAL
   WHERE NOT EXISTS (SELECT 1 FROM Mapp_Subject_Question_Details WHERE SubjectId = 1);
 INSERT INTO Mapp_Subject_Question_Details (SubjectId, QuestionId) SELECT 1, 'QPREVIEW' FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM Mapp_Subject_Question_Details WHERE SubjectId = 1);");
             int n = int.Parse(Db.Sql("SELECT COUNT(*) FROM Mapp_Subject_Question_Details m JOIN Master_tblQuestion q ON q.QuestionId = m.QuestionId WHERE m.SubjectId = 1"));

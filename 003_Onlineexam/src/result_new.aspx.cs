@@ -37,7 +37,7 @@ public partial class result_new : System.Web.UI.Page
                 query += "UNION  ALL";
                 query += " select distinct '2',res.RegNo,'TOTAL QUESTIOINS-'+CAST(Total AS VARCHAR),'TOTAL ATTEMPT',CAST(Answered AS VARCHAR),'REMARK',";
                 query += "case when ";
-                query += "CAST(((CAST((SELECT SUM(CAST (R.TOTALMARK AS DECIMAL(18,2))) FROM RESULT_SUBJECTWISE R WHERE R.RegNo=RES.RegNo GROUP BY R.Regno,R.EXAMID) AS decimal(18,2))/CAST(Res.TotalMarks AS decimal(18,2)))*100) AS decimal(18,2))>CAST(Res.PassPercentage AS decimal(18,2))";
+                query += "CAST(((CAST((SELECT SUM(CAST (R.TOTALMARK AS DECIMAL(18,2))) FROM RESULT_SUBJECTWISE R WHERE R.RegNo=RES.RegNo AND R.EXAMID=RES.ExamId GROUP BY R.Regno,R.EXAMID) AS decimal(18,2))/CAST(Res.TotalMarks AS decimal(18,2)))*100) AS decimal(18,2))>CAST(Res.PassPercentage AS decimal(18,2))";
                 query += "then 'PASS'";
                 query += "else";
                 query += "'FAIL'";

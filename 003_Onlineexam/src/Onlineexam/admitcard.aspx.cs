@@ -77,7 +77,6 @@ namespace Onlineexam
                 pdfDoc.Open();
                 htmlparser.Parse(sr);
                 pdfDoc.Close();
-                Response.Write(pdfDoc);
                 Response.End();
             
 

@@ -820,7 +820,7 @@ namespace Onlineexam.Student
             string mins = string.Empty;
             int td = 0;
             int fd = 0;
-            string[,] sub = new string[20, 2];
+            string[,] sub = new string[resultcount.Rows.Count + 1, 2];
             string sid = "";
             string m = "";
             double rex = 0;

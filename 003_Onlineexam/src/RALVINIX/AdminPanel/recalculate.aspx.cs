@@ -39,7 +39,7 @@ namespace RALVINIX.AdminPanel
         protected void Button1_Click(object sender, EventArgs e)
         {
             txtregno.Text = txtregno.Text.Trim();
-            if (fn.display("select name from O_E_Log1 where id='" + txtregno.Text.Replace("'", "''") + "'").Rows.Count == 0)
+            if (new BAL.LogHandler().Get_Student_Details_By_StudentId(txtregno.Text).Rows.Count == 0)
             {
                 popmsg.Pop(Onlineexam.MessageBox.IconError, "Invalid Reg. No.");
                 return;

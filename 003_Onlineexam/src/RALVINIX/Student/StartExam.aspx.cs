@@ -1283,9 +1283,10 @@ namespace RALVINIX.Student
             int totalamount = 0;
             int totalqus = 0;
 
-            // Holds up to 20 subject rows: column 0 is the subject id and column 1 its running
-            // mark as a string. The first null id marks the end of the used rows.
-            string[,] subjectwisemarks = new string[20, 2];
+            // Holds a row per subject answered (at most one per answer, plus the empty end row):
+            // column 0 is the subject id and column 1 its running mark as a string. The first null
+            // id marks the end of the used rows.
+            string[,] subjectwisemarks = new string[dt.Rows.Count + 1, 2];
             string subjectid = "";
             string negmarks1 = "";
             DataTable dt2 = sh.Get_Question_Details_By_ExamId(Session["ExamId"].ToString());
