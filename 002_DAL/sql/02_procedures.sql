@@ -900,7 +900,7 @@ BEGIN
   INSERT INTO tbl_Correspondence (Title, DateUpload, FileName, Course, RegNo) VALUES (Title, DateUpload, FileName, Course, RegNo);
 END //
 
--- delete_Details calls this with Srno only: that call deletes the row.
+-- A call with Srno only (no Title) deletes the row.
 CREATE PROCEDURE _Corespondace_Update(IN Title TEXT, IN DateUpload TEXT, IN FileName TEXT, IN Course TEXT, IN RegNo TEXT,
   IN Srno INT)
 BEGIN

@@ -459,7 +459,7 @@ namespace DAL
                   new SqlParameter("@Srno",srno)
                   
               };
-               return SqlDBHelper.ExecuteNonQuery("_Corespondace_Update", CommandType.StoredProcedure, sqlParams);
+               return SqlDBHelper.ExecuteNonQuery("_Corespondace_Delete_ById", CommandType.StoredProcedure, sqlParams);
          }
          public Boolean delete_Details_of_corespondance_ById(int srno)
          {
