@@ -189,6 +189,14 @@ namespace OnlineExam.Tests
                 Db.Sql($"SELECT name, gender, Course, Photo FROM O_E_Log1 WHERE id = '{s}'"));
             b.Get($"Uploads/Photo_Of{s}.png");
             Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+
+            b.Get("Admin/EditStudent.aspx"); // a photo that is not an image is refused
+            b.Event(b.Name("ddlcourse"), "", ("ddlcourse", course.name));
+            b.Event(Target(Row(b, s), "lnkedit"));
+            b.Attach("FileUpload1", "me.txt", new byte[] { 1, 2, 3 });
+            b.Event(b.Name("lnksubmit"), "", ("ddlsex", "Female"), ("ddlhowtoknow", "Internet"));
+            Assert.Equal("Invalid File!!...", Regex.Match(b.Html, "lblemsg\">([^<]*)").Groups[1].Value);
+            Assert.Equal($"Photo_Of{s}.png", Db.Sql($"SELECT Photo FROM O_E_Log1 WHERE id = '{s}'"));
         }
 
         [Fact]
