@@ -138,7 +138,8 @@ namespace Onlineexam.Student
             qid = "QID" + count;
             lblqno.Text = qid;
 
-            while (count > 0 && sh.GetTotalQuestion_BySubId(Convert.ToInt32(lblsubid.Text), "@OutVal") > 0)
+            int total = sh.GetTotalQuestion_BySubId(Convert.ToInt32(lblsubid.Text), "@OutVal");
+            while (count > 0 && total > 0)
             {
                 DataTable data = sh.Get_Question_Details_By__ExamId_SubjectId_QuesId(Session["ExamId"].ToString(), Convert.ToInt32(lblsubid.Text), lblqno.Text);
                 if (data.Rows.Count > 0)

@@ -122,45 +122,6 @@ namespace Onlineexam.Student
             q_selection_display();
             get_current_status();
             DataTable dsnot = (DataTable)ViewState["Allquestion"];
-            DataTable tableinit = new DataTable();
-            string qid = "";
-            tableinit = (DataTable)ViewState["totalquestion"];
-            if (tableinit != null)
-            {
-                if (dsnot.Rows.Count > 0)
-                {
-                    foreach (DataRow row in dsnot.Rows)
-                    {
-                        qid = row.ItemArray[1].ToString();
-                        try
-                        {
-                            DataRow[] ifexist = tableinit.Select("QuestionId='" + qid + "'");
-
-                            if (ifexist.Length > 0)
-                            {
-
-
-
-                            }
-                            else
-                            {
-                                tableinit.ImportRow(row);
-                            }
-                        }
-                        catch (Exception v)
-                        {
-
-                            tableinit.ImportRow(row);
-                        }
-
-                    }
-                }
-            }
-            else
-            {
-                 tableinit = dsnot;
-            }
-            ViewState["totalquestion"] = tableinit;
             rep_question_pallete.DataSource = dsnot;
             rep_question_pallete.DataBind();
             rep_question.Visible = true;

@@ -237,45 +237,6 @@ namespace RALVINIX.Student
             Mainrepeater.DataSource = distinctTable;
             Mainrepeater.DataBind();
 
-            DataTable dt3 = new DataTable();
-            string qid = "";
-            // ViewState["totalquestion"] accumulates the questions of every subject opened so far.
-            dt3 = (DataTable)ViewState["totalquestion"];
-            if (dt3 != null)
-            {
-                if (dt2.Rows.Count > 0)
-                {
-                    foreach (DataRow row1 in dt2.Rows)
-                    {
-                        // Column 1 of the question row is used as the QuestionId when checking for
-                        // duplicates.
-                        qid = row1.ItemArray[1].ToString();
-                        try
-                        {
-                            // A question already in the table is not imported again. If the filter
-                            // throws, the row is imported anyway.
-                            DataRow[] result = dt3.Select("QuestionId='" + qid + "'");
-                            if (result.Length == 0)
-                            {
-                                dt3.ImportRow(row1);
-                            }
-                        }
-                        catch (Exception)
-                        {
-                            dt3.ImportRow(row1);
-                        }                       
-                    }
-                }
-            }
-            else
-            {
-                // On the first subject, the table is taken as it is, and later subjects are merged
-                // into it.
-                dt3 = dt2;
-            }
-            
-            ViewState["totalquestion"] = dt3;
-
             rep_question_pallete.DataSource = dt2;            
             rep_question_pallete.DataBind();
             rep_question.Visible = true;
