@@ -16,12 +16,11 @@ namespace BAL
         DAL.LogAccess la = new DAL.LogAccess();
         
         /// <summary>
-        /// Same name as the MasterHandler method, but this one takes a name and password and goes
-        /// to the login data access, not the question mapping.
+        /// Non-zero when the name and password match a login.
         /// </summary>
-        public int Check_Question_Exist_In_Mapp(string name, string pwd, string outparam)
+        public int Check_Login(string name, string pwd, string outparam)
         {
-            return la.Check_Question_Exist_In_Mapp(name, pwd, outparam);
+            return la.Check_Login(name, pwd, outparam);
         }
 
         public string Get_Log_Access_Role(string name, string pwd, string outparam)

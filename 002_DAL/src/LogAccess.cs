@@ -12,7 +12,7 @@ namespace DAL
         /// <summary>
         /// The value of the third parameter, named by outparam, is what this method returns.
         /// </summary>
-        public int Check_Question_Exist_In_Mapp(string name, string pwd, string outparam)
+        public int Check_Login(string name, string pwd, string outparam)
         {
             SqlParameter[] arparams = new SqlParameter[]{ 
 				new SqlParameter("@name",name),

@@ -85,7 +85,7 @@ namespace Onlineexam
 
         private bool Authenticate(string p1, string p2)
         {
-            int test = kh.Check_Question_Exist_In_Mapp(p1, p2, "@outVal");
+            int test = kh.Check_Login(p1, p2, "@outVal");
             if (test != 0)
             {
                 return true;

@@ -27,7 +27,7 @@ namespace Onlineexam.Admin
         protected Button btn_save_sassion;
 
         MasterHandler mh = new MasterHandler();
-        mylove4u lv = new mylove4u();
+        SmsHandler sms = new SmsHandler();
 
         private bool IsTeacher()
         {
