@@ -182,9 +182,6 @@ namespace DAL
 
                         using (SqlDataAdapter da = new SqlDataAdapter(cmd))
                         {
-                            SqlParameter mi_notes = new SqlParameter(outparameters, SqlDbType.NVarChar, 1000);
-                            mi_notes.Direction = ParameterDirection.Output;
-                          
                             cmd.ExecuteNonQuery();                      
                             // A DBNull output fails this cast, so the procedure must always assign
                             // a value.

@@ -41,8 +41,7 @@ namespace DAL
                 // Failures come back as the exception text rather than being thrown, so callers
                 // get a string either way and must tell an error from a gateway reply by its
                 // content.
-                string exc = ex.ToString();
-                return exc;
+                return ex.ToString();
             }
             finally
             {
