@@ -193,8 +193,8 @@ namespace DAL
              return SqlDBHelper.ExecuteSelectCommandBystr("_Test_get_Elasped_Time", CommandType.StoredProcedure, sqlParams, outparam);
          }
          /// <summary>
-         /// Same output pattern as the elapsed-time call, against the time-taken procedure. The
-         /// size and index rules apply in the same way.
+         /// Same output pattern as the elapsed-time call (a 1000-character NVarChar output at index
+         /// 2), against the time-taken procedure.
          /// </summary>
          public string GetTimeTaken_ByExamiId_Rego(string examid, string regno, string outparam)
          {
