@@ -15,8 +15,7 @@ namespace Onlineexam.Student
     public partial class AdmitCard : System.Web.UI.Page
     {
         /// <summary>
-        /// Not referenced by the methods shown; the PDF helpers are static and take their data as
-        /// arguments.
+        /// Not used by this page; the PDF helpers are static and take their data as arguments.
         /// </summary>
         BAL.StudentHandler sh = new BAL.StudentHandler();
         protected void Page_Load(object sender, EventArgs e)
@@ -110,7 +109,6 @@ namespace Onlineexam.Student
             {
                 // A4 with 15-point margins; the border lines at the end trace these margins.
                 Document doc = new Document(PageSize.A4, 15, 15, 15, 15);
-                iTextSharp.text.Font cuFont = iTextSharp.text.FontFactory.GetFont("Arial", 12, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
                 PdfWriter writer = PdfWriter.GetInstance(doc, imemory);
                 doc.Open();
 
@@ -170,45 +168,45 @@ namespace Onlineexam.Student
 
 
 
-                cell = CreateHeaderCell("Personal Details", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateHeaderCell("Personal Details", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 // Colspan 4 makes the section header span the full row.
                 cell.Colspan = 4;
                 table.AddCell(cell);
 
-                cell = CreateCell("Registration Id:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell("Registration Id:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell(CandidateData["id"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell(CandidateData["id"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell("Name of Applicant:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell("Name of Applicant:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell(CandidateData["name"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell(CandidateData["name"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell("Name of Father/Guardian:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell("Name of Father/Guardian:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell(CandidateData["fathernm"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell(CandidateData["fathernm"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell("Occupation:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell("Occupation:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell(CandidateData["fatheroccu"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell(CandidateData["fatheroccu"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell("Course Name:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell("Course Name:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell(CandidateData["Course"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell(CandidateData["Course"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell("Date of Birth:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell("Date of Birth:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
-                cell = CreateCell(CandidateData["dob"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell = CreateCell(CandidateData["dob"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 table.AddCell(cell);
 
                 doc.Add(table);
@@ -219,26 +217,26 @@ namespace Onlineexam.Student
 
                 PdfPCell cell4;
 
-                cell4 = CreateHeaderCell("Exam Details", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell4 = CreateHeaderCell("Exam Details", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 cell4.Colspan = 4;
                 EXTable.AddCell(cell4);
 
-                cell4 = CreateCell("Date of the Examination:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell4 = CreateCell("Date of the Examination:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 EXTable.AddCell(cell4);
 
-                cell4 = CreateCell(CandidateData["ExamDate"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell4 = CreateCell(CandidateData["ExamDate"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 EXTable.AddCell(cell4);
 
-                cell4 = CreateCell("Centre of Examination:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell4 = CreateCell("Centre of Examination:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 EXTable.AddCell(cell4);
 
-                cell4 = CreateCell(CandidateData["ExamCenter"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell4 = CreateCell(CandidateData["ExamCenter"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 EXTable.AddCell(cell4);
 
-                cell4 = CreateCell("Timing:", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell4 = CreateCell("Timing:", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 EXTable.AddCell(cell4);
 
-                cell4 = CreateCell(CandidateData["ExamTime"], 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell4 = CreateCell(CandidateData["ExamTime"], 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 cell4.Colspan = 3;
                 EXTable.AddCell(cell4);
 
@@ -251,11 +249,11 @@ namespace Onlineexam.Student
 
                 PdfPCell cell3;
 
-                cell3 = CreateHeaderCell("Payment Details", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell3 = CreateHeaderCell("Payment Details", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 PDTable.AddCell(cell3);
 
 
-                cell3 = CreateHeaderCell("Application Details", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell3 = CreateHeaderCell("Application Details", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 PDTable.AddCell(cell3);
 
                 // Relative path "../Uploads/" differs from the "~/Uploads/" used for the photo;
@@ -286,8 +284,7 @@ namespace Onlineexam.Student
                 // Bar and text colours are both black.
                 iTextSharp.text.Image img2 = code39ext.CreateImageWithBarcode(cb1, BaseColor.BLACK, BaseColor.BLACK);
 
-                // HorizontalAlignment 1 is centred.
-                PDTable.AddCell(new PdfPCell(img2) { Padding = 4, HorizontalAlignment = 1 });
+                PDTable.AddCell(new PdfPCell(img2) { Padding = 4, HorizontalAlignment = PdfPCell.ALIGN_CENTER });
 
 
 
@@ -301,20 +298,20 @@ namespace Onlineexam.Student
 
 
 
-                PdfPCell cell8 = CreateCell("\n\n\n\nCandidate's Signature", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                PdfPCell cell8 = CreateCell("\n\n\n\nCandidate's Signature", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 cell8.VerticalAlignment = PdfPCell.ALIGN_BOTTOM;
                 cell8.BorderColor = iTextSharp.text.BaseColor.BLACK;
                 cell8.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                 SIGNTable.AddCell(cell8);
 
-                cell8 = CreateCell("\n\n\n\nSignature of Invigilator", 9, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                cell8 = CreateCell("\n\n\n\nSignature of Invigilator", 9, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 cell8.VerticalAlignment = PdfPCell.ALIGN_BOTTOM;
                 cell8.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                 cell8.BorderColor = iTextSharp.text.BaseColor.BLACK;
                 SIGNTable.AddCell(cell8);
 
                 // hh is the 12-hour clock, so tt adds AM/PM to tell 09:00 from 21:00.
-                PdfPCell cell10 = CreateCell(String.Format("{0:dd-MM-yyyy hh:mm:ss tt}", DateTime.Now), 7, PdfPCell.ALIGN_LEFT, fontWeight: 0, fontFamily: "Arial");
+                PdfPCell cell10 = CreateCell(String.Format("{0:dd-MM-yyyy hh:mm:ss tt}", DateTime.Now), 7, PdfPCell.ALIGN_LEFT, fontWeight: iTextSharp.text.Font.NORMAL, fontFamily: "Arial");
                 cell10.VerticalAlignment = PdfPCell.ALIGN_BOTTOM;
                 cell10.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                 cell10.BorderColor = iTextSharp.text.BaseColor.BLACK;
@@ -432,7 +429,6 @@ namespace Onlineexam.Student
                 // error string instead of a file name.
                 if (CandidateData.Count >= 77)
                 {
-                    string result = string.Empty;
                     byte[] bytes = AdmitCard.GetPdfContentsAsMemoryStream(CandidateData).ToArray();
 
                     string directoryPath = HttpContext.Current.Server.MapPath("~/AdmitCard");

@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 
 namespace Onlineexam.Student
 {
-    public partial class TeStkEYa : System.Web.UI.Page
+    public partial class CloseWindow : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace Onlineexam.Student
 {
-    public partial class TeStkEYa
+    public partial class CloseWindow
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }

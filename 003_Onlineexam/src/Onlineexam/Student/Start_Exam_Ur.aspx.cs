@@ -152,7 +152,7 @@ namespace Onlineexam.Student
                 {
                     myString = lblqno.Text;
                     result = System.Text.RegularExpressions.Regex.Replace(myString, "[^0-9]+", string.Empty);
-                    count = Convert.ToInt32(result) + Convert.ToInt32(1);
+                    count = Convert.ToInt32(result) + 1;
                     qid = "";
                     qid = "QID" + count;
                     lblqno.Text = qid;
@@ -160,7 +160,7 @@ namespace Onlineexam.Student
             }
 
             hdf_total.Value = "0";
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
             lblquestionno.Text = hdf_total.Value;
             enable_disable_next_prev();
         }
@@ -171,7 +171,7 @@ namespace Onlineexam.Student
 
 
             String result = System.Text.RegularExpressions.Regex.Replace(myString, "[^0-9]+", string.Empty);
-            count = Convert.ToInt32(result) + Convert.ToInt32(1);
+            count = Convert.ToInt32(result) + 1;
             qid = "";
             qid = "QID" + count;
             lblqno.Text = qid;
@@ -185,7 +185,7 @@ namespace Onlineexam.Student
                     rep_question.DataSource = data;
                     rep_question.DataBind();
 
-                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
                     lblquestionno.Text = hdf_total.Value;
 
 
@@ -207,7 +207,7 @@ namespace Onlineexam.Student
 
                     myString = lblqno.Text;
                     result = System.Text.RegularExpressions.Regex.Replace(myString, "[^0-9]+", string.Empty);
-                    count = Convert.ToInt32(result) + Convert.ToInt32(1);
+                    count = Convert.ToInt32(result) + 1;
                     qid = "";
                     qid = "QID" + count;
                     lblqno.Text = qid;
@@ -256,7 +256,7 @@ namespace Onlineexam.Student
 
 
             String result = System.Text.RegularExpressions.Regex.Replace(myString, "[^0-9]+", string.Empty);
-            count = Convert.ToInt32(result) - Convert.ToInt32(1);
+            count = Convert.ToInt32(result) - 1;
             qid = "";
             qid = "QID" + count;
             lblqno.Text = qid;
@@ -270,7 +270,7 @@ namespace Onlineexam.Student
                     rep_question.DataSource = data;
                     rep_question.DataBind();
 
-                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - Convert.ToInt32(1)).ToString();
+                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - 1).ToString();
                     lblquestionno.Text = hdf_total.Value;
                     if (Convert.ToInt32(hdf_total.Value) == 1)
                     {
@@ -289,7 +289,7 @@ namespace Onlineexam.Student
                 {
                     myString = lblqno.Text;
                     result = System.Text.RegularExpressions.Regex.Replace(myString, "[^0-9]+", string.Empty);
-                    count = Convert.ToInt32(result) - Convert.ToInt32(1);
+                    count = Convert.ToInt32(result) - 1;
                     qid = "";
                     qid = "QID" + count;
                     lblqno.Text = qid;
@@ -329,7 +329,7 @@ namespace Onlineexam.Student
             {
                 Label lblquesid = (Label)e.Item.FindControl("Label2");
                 Label lblnoofa = (Label)e.Item.FindControl("lblnoofans");
-                Label lblqouestiontype = (Label)e.Item.FindControl("lblquesoption");
+                Label lblquesoption = (Label)e.Item.FindControl("lblquesoption");
 
 
                 Label lblquestiontype = (Label)e.Item.FindControl("lblquestype");
@@ -371,7 +371,7 @@ namespace Onlineexam.Student
                 DataTable dataopt = sh.Get_Options_By_QuestionId(lblquesid.Text);
                 if (noofans == 1)
                 {
-                    lblqouestiontype.Text = "Single Answer";
+                    lblquesoption.Text = "Single Answer";
                     if (dataopt.Rows.Count > 0)
                     {
                         radiobtnlist.DataSource = dataopt;
@@ -384,7 +384,7 @@ namespace Onlineexam.Student
                 else
                 {
 
-                    lblqouestiontype.Text = "Multiple Answer";
+                    lblquesoption.Text = "Multiple Answer";
                     if (dataopt.Rows.Count > 0)
                     {
                         chklist.DataSource = dataopt;
@@ -553,7 +553,7 @@ namespace Onlineexam.Student
             }
             if (Session["AccessId_User"] != null && Session["ExamId"] != null)
             {
-                sh.Add_Status_Details(lblqno.Text.Trim(), Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), str, status, count, lblsubid.Text.ToString());
+                sh.Add_Status_Details(lblqno.Text.Trim(), Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), str, status, count, lblsubid.Text);
             }
         }
 
@@ -631,10 +631,10 @@ namespace Onlineexam.Student
             decimal Mar = new decimal(0.00);
             decimal Mper = new decimal(0.00);
             String sta = "";
-            decimal mper = new decimal(0.00);
+            decimal passMarks = new decimal(0.00);
             string ttime2 = string.Empty;
-            string timertk = string.Empty;
-            string qatt = string.Empty;
+            string timeLeft = string.Empty;
+            string timeTaken = string.Empty;
 
             int noofquesion = 0;
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -659,12 +659,12 @@ namespace Onlineexam.Student
                 Maf = Convert.ToDecimal(dt1.Rows[0]["TotalMarks"]);
                 Mpa = Convert.ToDecimal(dt1.Rows[0]["PassMark"]);
                 ttime2 = TimeSpan.FromMinutes(Convert.ToInt32(dt1.Rows[0]["Duration"])).ToString(@"hh\:mm\:ss");
-                mper = (Maf * Mpa) / 100;
+                passMarks = (Maf * Mpa) / 100;
                 Mar = Magt - Mneg;
                 Mper = (Mar * 100) / Maf;
-                qatt = sh.GetTimeTaken_ByExamiId_Rego(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
-                timertk = Label3.Text.Trim();
-                if (Mar >= mper)
+                timeTaken = sh.GetTimeTaken_ByExamiId_Rego(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
+                timeLeft = Label3.Text.Trim();
+                if (Mar >= passMarks)
                 {
                     sta = "PASS";
                 }
@@ -673,7 +673,7 @@ namespace Onlineexam.Student
                     sta = "FAIL";
                 }
             }
-            sh.Add_Final_Result_Details(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), dt.Rows.Count, noofquesion, Magt, Mneg, Maf, Mar, Mpa, Mper, sta, "N", ttime2, qatt, timertk);
+            sh.Add_Final_Result_Details(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), dt.Rows.Count, noofquesion, Magt, Mneg, Maf, Mar, Mpa, Mper, sta, "N", ttime2, timeTaken, timeLeft);
 
         }
         #endregion

@@ -61,14 +61,14 @@ namespace Onlineexam.Student
                 	 Session["CountdownTimer"] = null;
                 	 insert_status("N");
                      TimeZoneInfo timeZone1 = TimeZoneInfo.FindSystemTimeZoneById("India Standard Time");
-                     DateTime timeinmins1 = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour).AddMinutes(DateTime.UtcNow.Minute), timeZone1);
+                     DateTime indianTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour).AddMinutes(DateTime.UtcNow.Minute), timeZone1);
 
 
 
 
                      if (Session["ExamID"] != null && Session["AccessId_User"] != null)
                      {
-                         sh.Add_LogOut_Time_Details(Session["ExamID"].ToString(), Session["AccessId_User"].ToString(), timeinmins1.ToString("HH:mm:ss tt"));
+                         sh.Add_LogOut_Time_Details(Session["ExamID"].ToString(), Session["AccessId_User"].ToString(), indianTime.ToString("HH:mm:ss tt"));
 
                      }
                         
@@ -121,8 +121,8 @@ namespace Onlineexam.Student
             popquestion(lblsubid.Text);
             q_selection_display();
             get_current_status();
-            DataTable dsnot = (DataTable)ViewState["Allquestion"];
-            rep_question_pallete.DataSource = dsnot;
+            DataTable allquestion = (DataTable)ViewState["Allquestion"];
+            rep_question_pallete.DataSource = allquestion;
             rep_question_pallete.DataBind();
             rep_question.Visible = true;
             if (Session["ExamId"] != null && Session["AccessId_User"] != null)
@@ -139,12 +139,9 @@ namespace Onlineexam.Student
             {
                 row1["qsno"] = h++;
             }
-            DataTable Single_table = new DataTable();
-            DataTable Multi_table = new DataTable();
-            DataTable tableInt = new DataTable();
-            Single_table = allquestion.Clone();
-            tableInt = allquestion.Clone();
-            Multi_table = allquestion.Clone();
+            DataTable Single_table = allquestion.Clone();
+            DataTable tableInt = allquestion.Clone();
+            DataTable Multi_table = allquestion.Clone();
             foreach (DataRow r in allquestion.Rows)
             {
                 if (Convert.ToInt32(r["Noofanswer"]) == 1 && Convert.ToInt32(r["NoofOption"]) < 10)
@@ -171,12 +168,9 @@ namespace Onlineexam.Student
         public void q_selection_display2()
         {
             DataTable allquestion = (DataTable)ViewState["Allquestion"];
-            DataTable Single_table = new DataTable();
-            DataTable Multi_table = new DataTable();
-            DataTable tableInt = new DataTable();
-            Single_table = allquestion.Clone();
-            tableInt = allquestion.Clone();
-            Multi_table = allquestion.Clone();
+            DataTable Single_table = allquestion.Clone();
+            DataTable tableInt = allquestion.Clone();
+            DataTable Multi_table = allquestion.Clone();
             foreach (DataRow r in allquestion.Rows)
             {
                 if (Convert.ToInt32(r["Noofanswer"]) == 1 && Convert.ToInt32(r["NoofOption"]) < 10)
@@ -205,7 +199,7 @@ namespace Onlineexam.Student
             Function f = new Function();
             DataTable option = f.display("select * from Master_tblOption");
             ViewState["q_option"] = option;
-            DataTable ques = f.display("select  Ques.*,Mapp.SubjectId from Master_tblQuestion Ques inner join Mapp_Subject_Question_Details Mapp on Ques.QuestionId=Mapp.QuestionId where Mapp.SubjectId ='" + Convert.ToInt32(subjectid.ToString().Trim()) + "'");
+            DataTable ques = f.display("select  Ques.*,Mapp.SubjectId from Master_tblQuestion Ques inner join Mapp_Subject_Question_Details Mapp on Ques.QuestionId=Mapp.QuestionId where Mapp.SubjectId ='" + Convert.ToInt32(subjectid.Trim()) + "'");
             ViewState["Allquestion"] = ques;
             int i = j + 1;
             ViewState["currentquestion"] = i.ToString();
@@ -216,7 +210,7 @@ namespace Onlineexam.Student
             rep_question.DataSource = pageOfData;
             rep_question.DataBind();
             hdf_total.Value = "0";
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
 
 
             lblquestionno.Text = hdf_total.Value;
@@ -230,7 +224,7 @@ namespace Onlineexam.Student
         private void popquestion_for_firsttime(string qid)
         {
             int i = 0;
-            string cid = qid.ToString();
+            string cid = qid;
             string letterval = System.Text.RegularExpressions.Regex.Replace(cid, "[^0-9]+", string.Empty);
             i = Convert.ToInt32(letterval);
             qid = "";
@@ -250,7 +244,7 @@ namespace Onlineexam.Student
                 {
 
                     letterval = System.Text.RegularExpressions.Regex.Replace(cid, "[^0-9]+", string.Empty);
-                    i = Convert.ToInt32(letterval) + Convert.ToInt32(1);
+                    i = Convert.ToInt32(letterval) + 1;
                     qid = "";
                     qid = "QID" + i;
                     lblqno.Text = qid;
@@ -259,7 +253,7 @@ namespace Onlineexam.Student
                 }
             }
             hdf_total.Value = "0";
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
          
 
             lblquestionno.Text = hdf_total.Value;
@@ -269,9 +263,9 @@ namespace Onlineexam.Student
         private void popquestion_byid_next(string qid)
         {
             int i = 0;
-            string cid = qid.ToString();
+            string cid = qid;
             string letterval = System.Text.RegularExpressions.Regex.Replace(cid, "[^0-9]+", string.Empty);
-            i = Convert.ToInt32(letterval) + Convert.ToInt32(1);
+            i = Convert.ToInt32(letterval) + 1;
             qid = "";
             qid = "QID" + i;
             lblqno.Text = qid;
@@ -286,7 +280,7 @@ namespace Onlineexam.Student
                     next = true;
                   
                  
-                        hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+                        hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
                         lblquestionno.Text = hdf_total.Value;
                         if (sh.GetTotalQuestion_BySubId(Convert.ToInt32(lblsubid.Text), "@OutVal") == Convert.ToInt32(hdf_total.Value))
                         {
@@ -308,7 +302,7 @@ namespace Onlineexam.Student
 
                     cid = lblqno.Text;
                     letterval = System.Text.RegularExpressions.Regex.Replace(cid, "[^0-9]+", string.Empty);
-                    i = Convert.ToInt32(letterval) + Convert.ToInt32(1);
+                    i = Convert.ToInt32(letterval) + 1;
                     qid = "";
                     qid = "QID" + i;
                     lblqno.Text = qid;
@@ -356,9 +350,9 @@ namespace Onlineexam.Student
         private void popquestion_byid_prev(string qid)
         {
             int i = 0;
-            string cid = qid.ToString();
+            string cid = qid;
             string letterval = System.Text.RegularExpressions.Regex.Replace(cid, "[^0-9]+", string.Empty);
-            i = Convert.ToInt32(letterval) - Convert.ToInt32(1);
+            i = Convert.ToInt32(letterval) - 1;
             qid = "";
             qid = "QID" + i;
             lblqno.Text = qid;
@@ -371,7 +365,7 @@ namespace Onlineexam.Student
                     rep_question.DataSource = ques;
                     rep_question.DataBind();
                     next = true;
-                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - Convert.ToInt32(1)).ToString();
+                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - 1).ToString();
 
                     lblquestionno.Text = hdf_total.Value;
                     if (Convert.ToInt32(hdf_total.Value) == 1)
@@ -387,7 +381,7 @@ namespace Onlineexam.Student
 
                     cid = lblqno.Text;
                     letterval = System.Text.RegularExpressions.Regex.Replace(cid, "[^0-9]+", string.Empty);
-                    i = Convert.ToInt32(letterval) - Convert.ToInt32(1);
+                    i = Convert.ToInt32(letterval) - 1;
                     qid = "";
                     qid = "QID" + i;
                     lblqno.Text = qid;
@@ -423,7 +417,7 @@ namespace Onlineexam.Student
             {
                 PercentageComplete1.Count = sh.Get_Percentage_Complete_by_ExamId_RegNo(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
             }
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
 
 
                 lblquestionno.Text = hdf_total.Value;
@@ -452,7 +446,7 @@ namespace Onlineexam.Student
             }
             Label qid = (Label)e.Item.FindControl("Label2");
             Label noans = (Label)e.Item.FindControl("lblnoofans");
-            Label qstyp = (Label)e.Item.FindControl("lblquesoption");
+            Label quesoption = (Label)e.Item.FindControl("lblquesoption");
             Label qtype = (Label)e.Item.FindControl("lblquestype");
             Label lblq = (Label)e.Item.FindControl("lblques");
             Label paraid = (Label)e.Item.FindControl("lblparaid");
@@ -490,7 +484,7 @@ namespace Onlineexam.Student
 
             if (noofans == 1)
             {
-                qstyp.Text = "Single Answer";
+                quesoption.Text = "Single Answer";
                 if (dt.Rows.Count > 0)
                 {
 
@@ -503,7 +497,7 @@ namespace Onlineexam.Student
             }
             else
             {
-                qstyp.Text = "Multiple Answer";
+                quesoption.Text = "Multiple Answer";
                 if (dt.Rows.Count > 0)
                 {
                     cbl.DataSource = dt;
@@ -543,13 +537,12 @@ namespace Onlineexam.Student
             ViewState["currentquestion"] = j;
             enable_disable_next_prev();
             get_current_status();
-            DataTable allquestion = (DataTable)ViewState["Allquestion"];
             q_selection_display2();
             if (Session["ExamId"] != null && Session["AccessId_User"] != null)
             {
                 PercentageComplete1.Count = sh.Get_Percentage_Complete_by_ExamId_RegNo(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
             }
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - 1).ToString();
             lblquestionno.Text = hdf_total.Value;
 
             enable_disable_next_prev();
@@ -617,7 +610,7 @@ namespace Onlineexam.Student
             {
                 PercentageComplete1.Count = sh.Get_Percentage_Complete_by_ExamId_RegNo(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
             }
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
 
 
             lblquestionno.Text = hdf_total.Value;
@@ -684,7 +677,7 @@ namespace Onlineexam.Student
                 RadioButtonList rbl = (RadioButtonList)item.FindControl("RadioButtonList1");
                 str = rbl.SelectedValue;
                 CheckBoxList cb = (CheckBoxList)item.FindControl("CheckBoxList1");
-                qid = Qid.Text.ToString();
+                qid = Qid.Text;
                 if (cb.Visible == true)
                 {
                     count = 0;
@@ -706,7 +699,7 @@ namespace Onlineexam.Student
             }
             if (Session["AccessId_User"] != null && Session["ExamId"] != null)
             {
-                sh.Add_Status_Details(qid, Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), str, status, count, lblsubid.Text.ToString());
+                sh.Add_Status_Details(qid, Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), str, status, count, lblsubid.Text);
 
             }
         }
@@ -715,7 +708,7 @@ namespace Onlineexam.Student
             insert_status("N");
             lblqno.Text = (((sender as Button).NamingContainer as RepeaterItem).FindControl("HiddenField1") as HiddenField).Value;
             hdf_total.Value = (((sender as Button).NamingContainer as RepeaterItem).FindControl("btnper") as Button).Text;
-            ViewState["currentquestion"] = hdf_total.Value.ToString();
+            ViewState["currentquestion"] = hdf_total.Value;
             DataTable dt2 = (DataTable)ViewState["Allquestion"];
             DataTable dt1 = dt2.Select("Questionid='" + lblqno.Text + "'").CopyToDataTable();
             if (dt1.Rows.Count > 0)
@@ -743,22 +736,22 @@ namespace Onlineexam.Student
             }
             HiddenField hidpall = (HiddenField)e.Item.FindControl("HiddenField1");
             Button btn = (Button)e.Item.FindControl("btnper");
-            DataTable dttoinsert = sh.Get_Status_Details_By__ExamId_RegNo_QuesId(Session["ExamId"].ToString(), hidpall.Value, Session["AccessId_User"].ToString());
-            if (dttoinsert.Rows.Count > 0)
+            DataTable dtstatus = sh.Get_Status_Details_By__ExamId_RegNo_QuesId(Session["ExamId"].ToString(), hidpall.Value, Session["AccessId_User"].ToString());
+            if (dtstatus.Rows.Count > 0)
             {
-                if (dttoinsert.Rows[0]["Status"] != DBNull.Value && dttoinsert.Rows[0]["Status"].ToString() != string.Empty)
+                if (dtstatus.Rows[0]["Status"] != DBNull.Value && dtstatus.Rows[0]["Status"].ToString() != string.Empty)
                 {
 
-                    if (dttoinsert.Rows[0]["Status"].ToString() == "A")
+                    if (dtstatus.Rows[0]["Status"].ToString() == "A")
                     {
                         btn.Attributes["Class"] = "btn bg-green answered mar-lgn";
 
                     }
-                    else if (dttoinsert.Rows[0]["Status"].ToString() == "N")
+                    else if (dtstatus.Rows[0]["Status"].ToString() == "N")
                     {
                         btn.Attributes["Class"] = "btn bg-red not-answered mar-lgn";
                     }
-                    else if (dttoinsert.Rows[0]["Status"].ToString() == "M")
+                    else if (dtstatus.Rows[0]["Status"].ToString() == "M")
                     {
                         btn.Attributes["Class"] = "btn bg-gold review mar-lgn";
                     }
@@ -772,39 +765,39 @@ namespace Onlineexam.Student
         private void Fianl_Result_Save()
         {
             DataTable resultcount = sh.Get_Status_Details_By__ExamId_RegNo(Session["ExamId"].ToString(), Session["AccessId_User"].ToString());
-            decimal pmark = 0, nmark = 0, tnmark = 0, pass_m = 0, final_mark = 0, per = 0;
+            decimal pmark = 0, nmark = 0, tnmark = 0, pass_m = 0, final_mark = 0, passMarks = 0;
             string fres = "";
 
-            decimal perr = 0;
+            decimal finalPercent = 0;
             string strtime = string.Empty;
-            string hrs = string.Empty;
-            string mins = string.Empty;
+            string timeTaken = string.Empty;
+            string timeLeft = string.Empty;
             int td = 0;
             int fd = 0;
             string[,] sub = new string[resultcount.Rows.Count + 1, 2];
             string sid = "";
             string m = "";
-            double rex = 0;
+            double wrong = 0;
             DataTable tablefinal = sh.Get_Question_Details_By_ExamId(Session["ExamId"].ToString());
-            int arprint;
-            for (arprint = 0; arprint < resultcount.Rows.Count; arprint++)
+            int i;
+            for (i = 0; i < resultcount.Rows.Count; i++)
             {
 
                 DataRow[] row;
-                row = tablefinal.Select("QuestionId='" + resultcount.Rows[arprint]["QID"].ToString() + "'");
+                row = tablefinal.Select("QuestionId='" + resultcount.Rows[i]["QID"].ToString() + "'");
                 if (row.Length > 0)
                 {
 
                     sid = row[0]["subjectid"].ToString();
                     string Dansw = row[0]["Answers"].ToString();
                     Dansw = Dansw.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
-                    string Ruser = resultcount.Rows[arprint]["Opt"].ToString();
+                    string Ruser = resultcount.Rows[i]["Opt"].ToString();
                     Ruser = Ruser.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
                     if (Dansw == Ruser)
                     {
                         pmark += Convert.ToDecimal(row[0]["Marks"]);
                         m = row[0]["Marks"].ToString();
-                        rex = 0;
+                        wrong = 0;
 
 
                     }
@@ -812,7 +805,7 @@ namespace Onlineexam.Student
                     {
                         nmark += Convert.ToDecimal(row[0]["NegMarks"]);
                         m = row[0]["NegMarks"].ToString();
-                        rex = 1;
+                        wrong = 1;
                     }
                     int found = 0;
                     int flg;
@@ -824,7 +817,7 @@ namespace Onlineexam.Student
                         if (sub[flg, 0] == sid)
                         {
 
-                            if (rex == 0)
+                            if (wrong == 0)
                             {
                                 sub[flg, 1] = Convert.ToString(Convert.ToDouble(sub[flg, 1]) + Convert.ToDouble(m));
                             }
@@ -847,15 +840,15 @@ namespace Onlineexam.Student
                     {
                         sub[td, 0] = sid;
 
-                        if (rex == 0)
+                        if (wrong == 0)
                         {
 
-                            sub[td, 1] = (m).ToString();
+                            sub[td, 1] = m;
                         }
                         else
                         {
 
-                            sub[td, 1] = "-" + (m).ToString();
+                            sub[td, 1] = "-" + m;
                         }
                         td = td + 1;
                     }
@@ -869,13 +862,13 @@ namespace Onlineexam.Student
                 tnmark = Convert.ToDecimal(totalmarks.Rows[0]["TotalMarks"]);
                 pass_m = Convert.ToDecimal(totalmarks.Rows[0]["PassMark"]);
                 strtime = TimeSpan.FromMinutes(Convert.ToInt32(totalmarks.Rows[0]["Duration"])).ToString(@"hh\:mm\:ss");
-                per = tnmark * pass_m / 100;
+                passMarks = tnmark * pass_m / 100;
                 
                   final_mark = pmark - nmark;
-                   perr = (final_mark * 100) / tnmark;
-                hrs = sh.GetTimeTaken_ByExamiId_Rego(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
-                mins = Label3.Text.Trim();
-                if (final_mark >= per)
+                   finalPercent = (final_mark * 100) / tnmark;
+                timeTaken = sh.GetTimeTaken_ByExamiId_Rego(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
+                timeLeft = Label3.Text.Trim();
+                if (final_mark >= passMarks)
                 {
 
                     fres = "PASS";
@@ -887,12 +880,12 @@ namespace Onlineexam.Student
                 }
 
             }
-            sh.Add_Final_Result_Details(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), resultcount.Rows.Count, fd, pmark, nmark, tnmark, final_mark, pass_m, perr, fres, "N", strtime, hrs, mins);
+            sh.Add_Final_Result_Details(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), resultcount.Rows.Count, fd, pmark, nmark, tnmark, final_mark, pass_m, finalPercent, fres, "N", strtime, timeTaken, timeLeft);
             for (int t = 0; t <= td; t++)
             {
                 if (sub[t, 0] != null)
                 {
-                    sh.insert_subjectwisemarks(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), sub[t,0].ToString(), "0", sub[t, 1].ToString());
+                    sh.insert_subjectwisemarks(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), sub[t,0], "0", sub[t, 1]);
                 }
             }
         }
@@ -901,14 +894,14 @@ namespace Onlineexam.Student
 
             insert_status("N");
             TimeZoneInfo timeZone1 = TimeZoneInfo.FindSystemTimeZoneById("India Standard Time");
-            DateTime timeinmins1 = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour).AddMinutes(DateTime.UtcNow.Minute), timeZone1);
+            DateTime indianTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour).AddMinutes(DateTime.UtcNow.Minute), timeZone1);
            
 
            
 
             if (Session["ExamID"] != null && Session["AccessId_User"] != null)
             {
-                sh.Add_LogOut_Time_Details(Session["ExamID"].ToString(), Session["AccessId_User"].ToString(), timeinmins1.ToString("HH:mm:ss tt"));
+                sh.Add_LogOut_Time_Details(Session["ExamID"].ToString(), Session["AccessId_User"].ToString(), indianTime.ToString("HH:mm:ss tt"));
 
             }
             Fianl_Result_Save();

@@ -33,7 +33,7 @@ namespace Onlineexam.Student
                 
                 if (str.Length > 0)
                 {
-                    lblnew.Text = str[0].ToString(); 
+                    lblnew.Text = str[0]; 
                 }
             }
         }

@@ -25,9 +25,8 @@ namespace  Onlineexam.Student
 
             if (!IsPostBack)
             {
-                string email = Session["AccessId_User"].ToString();
-                DataTable dt = new DataTable();
-                dt = mh.getadmitcard(email);
+                string regno = Session["AccessId_User"].ToString();
+                DataTable dt = mh.getadmitcard(regno);
                 // A student with no exam has no admit card row; the labels stay empty.
                 if (dt.Rows.Count > 0)
                 {
@@ -92,9 +91,8 @@ namespace  Onlineexam.Student
 
             DetailsView1.AllowPaging = true;
                                                  
-            string email = Session["AccessId_User"].ToString();
-            DataTable dt = new DataTable();
-            dt = mh.getadmitcard(email);
+            string regno = Session["AccessId_User"].ToString();
+            DataTable dt = mh.getadmitcard(regno);
             DetailsView1.DataSource = dt;
             DetailsView1.DataBind();
                    
