@@ -62,8 +62,7 @@ namespace Onlineexam
         BAL.MasterHandler mh = new BAL.MasterHandler();
         private void pop()
         {
-            DataTable dt = new DataTable();
-            dt = mh._Get_Admit_Card_Details_By_Course(Session["Admit_Card_ID"].ToString(), "B");
+            DataTable dt = mh._Get_Admit_Card_Details_By_Course(Session["Admit_Card_ID"].ToString(), "B");
             if (dt.Rows.Count > 0)
             {
                 office_lblapplicantnm.Text = applicant_lblapplicantnm.Text = dt.Rows[0]["Name"].ToString();

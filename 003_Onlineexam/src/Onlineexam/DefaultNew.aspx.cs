@@ -27,33 +27,33 @@ namespace Onlineexam
         {
             if (txtusername.Text != "")
             {
-                txtidentity = txtusername.Text.ToString().Trim();
-                txtpass = txtpassword.Text.ToString().Trim();
+                txtidentity = txtusername.Text.Trim();
+                txtpass = txtpassword.Text.Trim();
             }
             else
             {
-                txtidentity = txtusername2.Text.ToString().Trim();
-                txtpass = txtpassword2.Text.ToString().Trim();
+                txtidentity = txtusername2.Text.Trim();
+                txtpass = txtpassword2.Text.Trim();
             }
         }
 
         protected void btn_Click(object sender, EventArgs e)
         {
             
-            string testType = kh.Get_Log_Access_Role(txtidentity.Trim(), txtpass.Trim(), "@OutVal");
-            if (Authenticate(txtidentity.Trim(), txtpass.Trim()) && testType == "admin")
+            string role = kh.Get_Log_Access_Role(txtidentity.Trim(), txtpass.Trim(), "@OutVal");
+            if (Authenticate(txtidentity.Trim(), txtpass.Trim()) && role == "admin")
             {
                 Session["user_type"] = "admin";
                 Session["AccessId_Admin"] = txtidentity;
                 Response.Redirect("~/AdminPanel/Default.aspx");
             }
-            else if (Authenticate(txtidentity, txtpass) && testType == "Teacher")
+            else if (Authenticate(txtidentity, txtpass) && role == "Teacher")
             {
                 Session["user_type"] = "Teacher";
                 Session["AccessId_Admin"] = txtidentity;
                 Response.Redirect("~/AdminPanel/Default.aspx");
             }
-            else if (Authenticate(txtidentity, txtpass) && testType == "user")
+            else if (Authenticate(txtidentity, txtpass) && role == "user")
             {
 
                 Session["AccessId_User"] = txtidentity;

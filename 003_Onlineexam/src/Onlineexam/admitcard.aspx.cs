@@ -61,7 +61,6 @@ namespace Onlineexam
         protected void btnExport_Click(object sender, EventArgs e)
         {
         
-            string filepath = Server.MapPath("~/studphoto/");
                 
              
                 Response.ContentType = "application/pdf";

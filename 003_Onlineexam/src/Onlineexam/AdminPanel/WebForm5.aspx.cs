@@ -43,15 +43,9 @@ namespace Onlineexam.AdminPanel
 
         protected void btn_save_sassion_Click(object sender, EventArgs e)
         {
-            string crs = ddlcourse.SelectedValue.ToString();
-            string marks = "";
-            if (txtMarks.Text.Trim() != string.Empty || txtMarks.Text.Trim() != null)
-            {
-                 marks = txtMarks.Text.Trim();
-            }
             if (btn_save_sassion.Text == "Save")
             {
-                if (mh.AddMeritList(ddlcourse.SelectedValue.ToString(), txtMarks.Text.ToString()))
+                if (mh.AddMeritList(ddlcourse.SelectedValue, txtMarks.Text))
                 {
                     popmsg.Pop(MessageBox.IconInfo, "Saved");
                 }

@@ -56,7 +56,7 @@ namespace Onlineexam.AdminPanel
             }
             else if (btn_save_sassion.Text == "Update")
             {
-                if (mh.updateonlinetestinfo(HiddenField1.Value.ToString(),dt,lastdt,txttime.Text.Trim(),sta, tnm, tfee, tclass,ttime2))
+                if (mh.updateonlinetestinfo(HiddenField1.Value,dt,lastdt,txttime.Text.Trim(),sta, tnm, tfee, tclass,ttime2))
                 {
                     popmsg.Pop(MessageBox.IconInfo, "Updated");
                     resetitem();
