@@ -23,11 +23,8 @@ public partial class result_new : System.Web.UI.Page
 
             foreach (RepeaterItem item in rep.Items)
             {
-                Label a;
-                String query = "";
-                a = item.FindControl("lblregno") as Label;
-                string aa = a.Text;
-                query = "select * from (";
+                Label a = item.FindControl("lblregno") as Label;
+                string query = "select * from (";
 
                 query += " select '0' as slno,R.REGNO,r.Examid AS 'EXAMID',e.Exam as 'EXAM NAME',r.Subjectnm AS 'SUBJECT NAME',CAST(r.TotalMark AS VARCHAR) AS MARK_OBTAINED,CAST(M.TotalMarks AS VARCHAR) AS 'TOTAL MARK' from result_subjectwise r ";
                 query += "inner join Master_tblExam e on r.examid=e.ExamId  INNER JOIN Mapp_Subject_Question_Head M ON r.subjectid=M.SubjectId";
@@ -44,7 +41,7 @@ public partial class result_new : System.Web.UI.Page
                 query += "END AS Result ";
                 query += "FROM tbl_FinalResult res inner join  RESULT_SUBJECTWISE r ON RES.REGNO=R.Regno";
                 query += ") x where REGNO=@regno order by Regno,slno";
-                DataTable dt1 = display(query, aa);
+                DataTable dt1 = display(query, a.Text);
                 GridView grdVw = item.FindControl("grdVw") as GridView;
 
 

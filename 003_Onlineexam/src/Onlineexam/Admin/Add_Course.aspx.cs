@@ -46,8 +46,7 @@ namespace Onlineexam.Admin
 
         private void popgrid()    //Here put on Grid View Main and Allitem
         {
-            DataTable dt = new DataTable();
-            dt = mh.GetCourseDetails();
+            DataTable dt = mh.GetCourseDetails();
             if (dt.Rows.Count > 0)
             {
                 GridView1.DataSource = dt;
@@ -106,8 +105,7 @@ namespace Onlineexam.Admin
             {
                 btn_save_sassion.Text = "Update";
                 HiddenField1.Value = e.CommandArgument.ToString();
-                DataTable dt = new DataTable();
-                dt = mh.GetCourseDetails_By_Id(Convert.ToInt32(e.CommandArgument));
+                DataTable dt = mh.GetCourseDetails_By_Id(Convert.ToInt32(e.CommandArgument));
                 if (dt.Rows.Count > 0)
                 {
                     txtcourse.Text = dt.Rows[0][1].ToString();

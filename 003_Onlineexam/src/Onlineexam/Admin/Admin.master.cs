@@ -56,8 +56,7 @@ namespace Onlineexam.Admin
 
         private void popdata()
         {
-            DataTable dt = new DataTable();
-            dt = kh.Get_Student_Details_By_StudentId(Session["AccessId_Admin"].ToString());
+            DataTable dt = kh.Get_Student_Details_By_StudentId(Session["AccessId_Admin"].ToString());
             if (dt.Rows.Count > 0)
             {
                 lblnm.Text = dt.Rows[0]["name"].ToString();
@@ -80,7 +79,7 @@ namespace Onlineexam.Admin
                     CreateQuestion.Visible = true;
                     CreateSubject.Visible = true;
                     Map_Subject_Answer.Visible = true;
-                    // The pages behind the hidden links that have no refusal of their own refuse a teacher too.
+                    // The pages behind these hidden links refuse a teacher too.
                     foreach (HtmlAnchor link in new HtmlAnchor[] { Mapp_Student_Exam, Add_Course, Message_Create, Upload_Logins })
                     {
                         if (string.Equals(link.HRef, Request.AppRelativeCurrentExecutionFilePath, StringComparison.OrdinalIgnoreCase))

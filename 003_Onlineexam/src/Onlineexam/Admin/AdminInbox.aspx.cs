@@ -47,12 +47,12 @@ namespace Onlineexam.Admin
         BAL.MasterHandler mh = new BAL.MasterHandler();
         private void popcount()
         {
-            if (mh.Get_New_Total_from_Inbox("ADMIN", "@OutVal").ToString() != string.Empty)
+            if (mh.Get_New_Total_from_Inbox("ADMIN", "@OutVal") != string.Empty)
             {
-                string[] spl = mh.Get_New_Total_from_Inbox("ADMIN", "@OutVal").ToString().Split('#');
+                string[] spl = mh.Get_New_Total_from_Inbox("ADMIN", "@OutVal").Split('#');
                 if (spl.Length > 0)
                 {
-                    lblnew.Text = spl[0].ToString();
+                    lblnew.Text = spl[0];
                 }
             }
 
@@ -94,7 +94,7 @@ namespace Onlineexam.Admin
                 Label lbldata = (Label)e.Item.FindControl("lbldatetime");
                 LinkButton lnk = (LinkButton)e.Item.FindControl("lnkbtnsendernm");
                 Label lblcnt = (Label)e.Item.FindControl("lblcnt");
-                LinkButton lblsubid = (LinkButton)e.Item.FindControl("lnksubid"); ;
+                LinkButton lblsubid = (LinkButton)e.Item.FindControl("lnksubid");
                 DataTable dt = sh.Get_Inbox_Details_By_SubId("ADMIN", Convert.ToInt32(lblsubid.Text.Trim()));
                 if (dt.Rows.Count > 1)
                 {

@@ -47,7 +47,7 @@ namespace Onlineexam.Admin
         protected void btn_save_sassion_Click(object sender, EventArgs e)
         {
             int validity = 0;
-            if (txtvalidity.Text.Trim() != string.Empty && txtvalidity.Text.Trim() != null)
+            if (txtvalidity.Text.Trim() != string.Empty)
             {
                 validity = Convert.ToInt32(txtvalidity.Text.Trim());
             }

@@ -186,11 +186,11 @@ namespace Onlineexam.Admin
                     string[] regno = dt.Rows[0]["RegNo"].ToString().Split(',');
                     foreach (GridViewRow gr in GridView2.Rows)
                     {
-                        Label lblcampusname = (Label)gr.Cells[1].FindControl("lblprogram");
+                        Label lblreg = (Label)gr.Cells[1].FindControl("lblprogram");
                         CheckBox check = (CheckBox)gr.Cells[0].FindControl("chkselected");
                         foreach (string st in regno)
                         {
-                            if (st == lblcampusname.Text)
+                            if (st == lblreg.Text)
                             {
                                 check.Checked = true;
                             }

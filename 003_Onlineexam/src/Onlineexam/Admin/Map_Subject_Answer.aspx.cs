@@ -49,7 +49,7 @@ namespace Onlineexam.Admin
         }
         private void popquestion()
         {
-            DataTable dt = mh.Get_Question_Details_By_sId(ddlsubject.SelectedValue.ToString());
+            DataTable dt = mh.Get_Question_Details_By_sId(ddlsubject.SelectedValue);
             if (dt.Rows.Count > 0)
             {
                 GridView1.DataSource = dt;
@@ -88,7 +88,6 @@ namespace Onlineexam.Admin
             {
                 Label lblprogram2 = (Label)row.Cells[3].FindControl("lblprogram2");
                 CheckBox chkselected = (CheckBox)row.Cells[0].FindControl("chkselected");
-                Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                 if (chkselected.Checked && chkselected.Enabled == true)
                 {
                     quescount++;
@@ -132,7 +131,6 @@ namespace Onlineexam.Admin
                 if (chkselected.Checked)
                     count++;
                 bool exists = Check_Existing_Of_Question(lblsrno.Text.Trim());
-                string id = lblsrno.Text;
             }
             if (count == 0)
             {
@@ -146,7 +144,6 @@ namespace Onlineexam.Admin
                 {
                     Label lblprogram2 = (Label)row.Cells[3].FindControl("lblprogram2");
                     CheckBox chkselected = (CheckBox)row.Cells[0].FindControl("chkselected");
-                    Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                     if (chkselected.Checked && chkselected.Enabled == true)
                     {
                         quescount++;
@@ -231,7 +228,6 @@ namespace Onlineexam.Admin
             {
                 Label lblprogram2 = (Label)row.Cells[3].FindControl("lblprogram2");
                 CheckBox chkselected = (CheckBox)row.Cells[0].FindControl("chkselected");
-                Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                 if (chkselected.Checked && chkselected.Enabled == true)
                 {
                     quescount++;

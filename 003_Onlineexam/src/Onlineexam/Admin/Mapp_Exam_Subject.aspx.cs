@@ -160,7 +160,6 @@ namespace Onlineexam.Admin
             {
                 Label lblprogram2 = (Label)row.Cells[3].FindControl("lblprogram2");
                 CheckBox chkselected = (CheckBox)row.Cells[0].FindControl("chkselected");
-                Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                 if (chkselected.Checked && chkselected.Enabled == true)
                 {
                     quescount += Convert.ToInt32(lblprogram2.Text.Trim());
@@ -177,11 +176,9 @@ namespace Onlineexam.Admin
             int count = 0;
             foreach (GridViewRow row in GridView1.Rows)
             {
-                Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                 CheckBox chkselected = (CheckBox)row.Cells[0].FindControl("chkselected");
                 if (chkselected.Checked)
                     count++;
-                string id = lblsrno.Text;
             }
             if (count == 0)
             {
@@ -195,7 +192,6 @@ namespace Onlineexam.Admin
                 {
                     Label lblprogram2 = (Label)row.Cells[3].FindControl("lblprogram2");
                     CheckBox chkselected = (CheckBox)row.Cells[0].FindControl("chkselected");
-                    Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                     if (chkselected.Checked && chkselected.Enabled == true)
                     {
                         quescount += Convert.ToInt32(lblprogram2.Text.Trim());
@@ -252,7 +248,6 @@ namespace Onlineexam.Admin
                 Label lblprogram2 = (Label)row.Cells[3].FindControl("lblprogram2");
                 Label lblprogram3 = (Label)row.Cells[3].FindControl("lblprogram3");
                 CheckBox chkselected = (CheckBox)row.Cells[0].FindControl("chkselected");
-                Label lblsrno = (Label)row.Cells[1].FindControl("lblsrno");
                 if (chkselected.Checked && chkselected.Enabled == true)
                 {
                     quescount += Convert.ToInt32(lblprogram2.Text.Trim());

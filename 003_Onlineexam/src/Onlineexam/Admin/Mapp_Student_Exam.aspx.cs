@@ -119,7 +119,6 @@ namespace Onlineexam.Admin
             {
                 CheckBox chkselected = (CheckBox)row.Cells[0].FindControl("chkselected");
                 Label regno = (Label)row.Cells[1].FindControl("lblprogram");
-                Label MobileNo = (Label)row.Cells[2].FindControl("lblmobileno");
                 if (chkselected.Checked)
                 {
                     if (mh.Mapp_Add_Exam_Student_Details(Examid, regno.Text.Trim()))

@@ -33,12 +33,12 @@ namespace Onlineexam.Admin
         }
         private void popcount()
         {
-            if (mh.Get_New_Total_from_Inbox("ADMIN", "@OutVal").ToString() != string.Empty)
+            if (mh.Get_New_Total_from_Inbox("ADMIN", "@OutVal") != string.Empty)
             {
-                String[] all = mh.Get_New_Total_from_Inbox("ADMIN", "@OutVal").ToString().Split('#');
+                String[] all = mh.Get_New_Total_from_Inbox("ADMIN", "@OutVal").Split('#');
                 if (all.Length > 1)
                 {
-                    lblnew.Text = all[0].ToString();
+                    lblnew.Text = all[0];
                 }
             }
         }

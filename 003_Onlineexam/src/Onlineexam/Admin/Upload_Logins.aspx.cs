@@ -81,17 +81,17 @@ namespace Onlineexam.Admin
                     {
                         string msg_key = string.Empty;
                         {
-                            string coursecmpulsarykey = string.Empty;
+                            string userType = string.Empty;
                             {
                                 if (ddlquestiontype.SelectedIndex != 0)
                                 {
                                     if (ddlquestiontype.SelectedIndex == 1)
                                     {
-                                        coursecmpulsarykey = "Teacher";
+                                        userType = "Teacher";
                                     }
                                     else if (ddlquestiontype.SelectedIndex == 2)
                                     {
-                                        coursecmpulsarykey = "user";
+                                        userType = "user";
                                     }
                                 }
                                 int inserted = 0, updated = 0;
@@ -99,10 +99,10 @@ namespace Onlineexam.Admin
                                     foreach (GridViewRow row in GridView1.Rows)
                                     {
                                         string sno = ((Label)row.Cells[1].FindControl("lblsrno")).Text.Trim();
-                                        string cname = ((Label)row.Cells[2].FindControl("lblprogram")).Text.Trim();
-                                        string cname1 = ((Label)row.Cells[2].FindControl("lblprogram23")).Text.Trim();
+                                        string password = ((Label)row.Cells[2].FindControl("lblprogram")).Text.Trim();
+                                        string loginName = ((Label)row.Cells[2].FindControl("lblprogram23")).Text.Trim();
 
-                                        msg_key = sh.Upload_Login_Details(sno, cname1, cname, ddlclass.SelectedValue, coursecmpulsarykey, "Y", "@OutVal");
+                                        msg_key = sh.Upload_Login_Details(sno, loginName, password, ddlclass.SelectedValue, userType, "Y", "@OutVal");
                                         if (msg_key == "S")
                                         {
                                             inserted = inserted + 1;
@@ -132,19 +132,19 @@ namespace Onlineexam.Admin
         {
             GridView1.DataSource = null;
             GridView1.DataBind();
-            string coursecmpulsarykey = string.Empty;
+            string userType = string.Empty;
             {
                 if (ddlquestiontype.SelectedIndex != 0)
                 {
                     if (ddlquestiontype.SelectedIndex == 1)
                     {
-                        coursecmpulsarykey = "Teacher";
+                        userType = "Teacher";
                     }
                     else if (ddlquestiontype.SelectedIndex == 2)
                     {
-                        coursecmpulsarykey = "user";
+                        userType = "user";
                     }
-                    GridView1.DataSource = mh.Get_Upload_Login_Details(coursecmpulsarykey);
+                    GridView1.DataSource = mh.Get_Upload_Login_Details(userType);
                     GridView1.DataBind();
                 }
 
