@@ -58,7 +58,7 @@ using System.Data.OleDb;
         }
         private void popquestion()
         {
-            DataTable dt1 = mh.Get_Question_Details_By_sId(ddlsubject.SelectedValue.ToString());
+            DataTable dt1 = mh.Get_Question_Details_By_sId(ddlsubject.SelectedValue);
             if(dt1.Rows.Count>0)
             {
                 GridView1.DataSource = dt1;
@@ -102,7 +102,6 @@ using System.Data.OleDb;
             {
                 Label lblmarks = (Label)gvrow.Cells[3].FindControl("lblprogram2");
                 CheckBox chkbox = (CheckBox)gvrow.Cells[0].FindControl("chkselected");
-                Label lblqus = (Label)gvrow.Cells[1].FindControl("lblsrno");
                 if (chkbox.Checked)
                 {
                     if (chkbox.Enabled)
@@ -271,7 +270,6 @@ using System.Data.OleDb;
             {
                 Label lblmarks = (Label)gvrow.Cells[3].FindControl("lblprogram2");
                 CheckBox chkbox = (CheckBox)gvrow.Cells[0].FindControl("chkselected");
-                Label lblqus = (Label)gvrow.Cells[1].FindControl("lblsrno");
                 if (chkbox.Checked)
                 {
                     if (chkbox.Enabled)
@@ -312,9 +310,8 @@ using System.Data.OleDb;
                     string oldmarks = mh.Get_Total_Ques_Marks_By_SubId(subidnew, "@Outval");
                     if (oldmarks.Contains('#'))
                     {
-                        string marksofall = oldmarks;
                         String[] spearator = { "#" };
-                        String[] strlist = marksofall.Split(spearator, StringSplitOptions.None);
+                        String[] strlist = oldmarks.Split(spearator, StringSplitOptions.None);
                         int totalquesold = Convert.ToInt32(strlist[0]);
                         decimal totalmarksold = Convert.ToDecimal(strlist[1]);
                         mh.Mapp_Update_Subject_Question_Head(subidnew, totalquesold, totalmarksold);
@@ -328,12 +325,12 @@ using System.Data.OleDb;
 
         protected void ddlsubject_TextChanged(object sender, EventArgs e)
         {
-            lblsubid_1.Text = ddlsubject.SelectedValue.ToString();
+            lblsubid_1.Text = ddlsubject.SelectedValue;
         }
 
         protected void ddlsubject2_TextChanged(object sender, EventArgs e)
         {
-            lblsubid_2.Text = ddlsubject2.SelectedValue.ToString();
+            lblsubid_2.Text = ddlsubject2.SelectedValue;
         }
     }
 }

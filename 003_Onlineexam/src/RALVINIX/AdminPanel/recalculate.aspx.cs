@@ -44,7 +44,7 @@ namespace RALVINIX.AdminPanel
                 popmsg.Pop(Onlineexam.MessageBox.IconError, "Invalid Reg. No.");
                 return;
             }
-            DataTable dt = fn.display("select * from Mapp_Subject_Exam where ExamId='"+ddlexam.SelectedValue.ToString().Replace("'", "''")+"'");
+            DataTable dt = fn.display("select * from Mapp_Subject_Exam where ExamId='"+ddlexam.SelectedValue.Replace("'", "''")+"'");
            
             DataTable dt2 = new DataTable();
             DataTable dt1= new DataTable();
@@ -74,7 +74,7 @@ namespace RALVINIX.AdminPanel
 
         void Fianl_Result_Save()
         {
-            DataTable dt1 = sh.Get_Status_Details_By__ExamId_RegNo(ddlexam.SelectedValue.ToString(), txtregno.Text.Trim());
+            DataTable dt1 = sh.Get_Status_Details_By__ExamId_RegNo(ddlexam.SelectedValue, txtregno.Text.Trim());
 
             decimal TotalMarkObtained = 0;
             decimal TotalNegativeMark = 0;
@@ -85,12 +85,12 @@ namespace RALVINIX.AdminPanel
             decimal MarkInPercent = 0;
             string Result = "";
             string TimeTaken = string.Empty;
-            string outvalue = string.Empty;
+            string timeSaved = string.Empty;
             string TimeTankInHourMinSec = string.Empty;
             int NoOfQuestion = 0;
             
 
-            string[,] avinished = new string[dt1.Rows.Count + 1, 2];
+            string[,] subjectwisemarks = new string[dt1.Rows.Count + 1, 2];
             string subject="";
             string marks = "";
             int p = 0;
@@ -127,20 +127,20 @@ namespace RALVINIX.AdminPanel
                     int o1 = 0;
                     for (int j = 0; j <= p; j++)
                     {
-                        if (avinished[j, 0] == subject)
+                        if (subjectwisemarks[j, 0] == subject)
                         {
                             if (f == 0)
-                                avinished[j, 1] = Convert.ToString(Convert.ToDouble(avinished[j, 1]) + Convert.ToDouble(marks));
+                                subjectwisemarks[j, 1] = Convert.ToString(Convert.ToDouble(subjectwisemarks[j, 1]) + Convert.ToDouble(marks));
                             else
                             {
-                                avinished[j, 1] = Convert.ToString(Convert.ToDouble(avinished[j, 1]) - Convert.ToDouble(marks));
+                                subjectwisemarks[j, 1] = Convert.ToString(Convert.ToDouble(subjectwisemarks[j, 1]) - Convert.ToDouble(marks));
 
                             }
                              
                             o1 = 1;
                             break;
                         }
-                        else if (avinished[j, 0] == null)
+                        else if (subjectwisemarks[j, 0] == null)
                         {
                             o1 = 0;
                             break;
@@ -148,15 +148,15 @@ namespace RALVINIX.AdminPanel
                     }
                     if (o1 == 0)
                     {
-                        avinished[p, 0] = subject;
+                        subjectwisemarks[p, 0] = subject;
                         if (f == 0)
                         {
-                            avinished[p, 1] = marks;
+                            subjectwisemarks[p, 1] = marks;
                         }
                         else
                         {
 
-                            avinished[p, 1] = "-" + marks;
+                            subjectwisemarks[p, 1] = "-" + marks;
                         }
 
                         p++;
@@ -166,7 +166,7 @@ namespace RALVINIX.AdminPanel
                 }
             }
 
-            DataTable dt2 = mh.Get_Exam_Details_By_Id(ddlexam.SelectedValue.ToString());
+            DataTable dt2 = mh.Get_Exam_Details_By_Id(ddlexam.SelectedValue);
             if (dt2.Rows.Count > 0)
             {
                 NoOfQuestion = Convert.ToInt32(dt2.Rows[0]["Noofqus"]);
@@ -178,7 +178,7 @@ namespace RALVINIX.AdminPanel
 
                 NetMarkObtained = TotalMarkObtained - TotalNegativeMark;
                 MarkInPercent = (NetMarkObtained * 100) / TotalMark;
-                TimeTankInHourMinSec = sh.GetTimeTaken_ByExamiId_Rego(ddlexam.SelectedValue.ToString(), txtregno.Text.ToString(), "@OutVal");
+                TimeTankInHourMinSec = sh.GetTimeTaken_ByExamiId_Rego(ddlexam.SelectedValue, txtregno.Text, "@OutVal");
                 if (NetMarkObtained >= PassMarkInPercent)
                 {
                     Result = "PASS";
@@ -189,14 +189,14 @@ namespace RALVINIX.AdminPanel
                 }
             }
 
-            sh.Add_Final_Result_Details(ddlexam.SelectedValue.ToString(), txtregno.Text,dt1.Rows.Count, NoOfQuestion,TotalMarkObtained, TotalNegativeMark,TotalMark,NetMarkObtained,PassMark,MarkInPercent,Result,"N", TimeTaken,TimeTankInHourMinSec, outvalue);
+            sh.Add_Final_Result_Details(ddlexam.SelectedValue, txtregno.Text,dt1.Rows.Count, NoOfQuestion,TotalMarkObtained, TotalNegativeMark,TotalMark,NetMarkObtained,PassMark,MarkInPercent,Result,"N", TimeTaken,TimeTankInHourMinSec, timeSaved);
 
              for(int k=0;k<=p;k++)
 
             {
-                if (avinished[k, 0] != null)
+                if (subjectwisemarks[k, 0] != null)
                 {
-                    sh.insert_subjectwisemarks(ddlexam.SelectedValue.ToString(), txtregno.Text,avinished[k, 0].ToString(), "0", avinished[k,1].ToString());
+                    sh.insert_subjectwisemarks(ddlexam.SelectedValue, txtregno.Text,subjectwisemarks[k, 0], "0", subjectwisemarks[k,1]);
                 }
             }
 

@@ -38,9 +38,9 @@ namespace RALVINIX.Student
         protected void Button1_Click(object sender, EventArgs e)
         {
             // The time zone id is a Windows id; on a server without it, this throws.
-            TimeZoneInfo cstZone = TimeZoneInfo.FindSystemTimeZoneById("India Standard Time");
+            TimeZoneInfo indianZone = TimeZoneInfo.FindSystemTimeZoneById("India Standard Time");
             // Seconds are dropped before conversion, so 10:37:52 UTC is stored as 16:07:00 IST.
-            DateTime Time1 = TimeZoneInfo.ConvertTimeFromUtc((DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour)).AddMinutes(DateTime.UtcNow.Minute), cstZone);
+            DateTime Time1 = TimeZoneInfo.ConvertTimeFromUtc((DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour)).AddMinutes(DateTime.UtcNow.Minute), indianZone);
           
                 
              

@@ -99,9 +99,8 @@ namespace RALVINIX.Student
                 DataTable dt = fn.display("select Name,Course from O_E_Log1 where id='" + lblusr.Text.Replace("'", "''") + "'");
                 if (dt.Rows.Count > 0)
                 {
-                    string shif = dt.Rows[0]["Name"].ToString();                   
-                    string cr1 = dt.Rows[0]["Course"].ToString();
-                    lblusr.Text = "[Student ID - " + lblusr.Text + " | Name- " + shif + " ]";
+                    string studentName = dt.Rows[0]["Name"].ToString();                   
+                    lblusr.Text = "[Student ID - " + lblusr.Text + " | Name- " + studentName + " ]";
                 }
 
               
@@ -184,8 +183,8 @@ namespace RALVINIX.Student
         }
 
         /// <summary>
-        /// Switches to another subject. It saves the current answer, loads that subject's
-        /// questions, and merges them into the running table used for scoring.
+        /// Switches to another subject. It saves the current answer, then loads and shows that
+        /// subject's questions.
         /// </summary>
         protected void Button1_Click(object sender, EventArgs e)
         {                        
@@ -264,12 +263,9 @@ namespace RALVINIX.Student
                 row["qsno"] = i++;
             }
 
-            DataTable dtsingle = new DataTable();
-            DataTable dtmulti = new DataTable();
-            DataTable dtint = new DataTable();
-            dtsingle = dt.Clone();
-            dtint = dt.Clone();
-            dtmulti = dt.Clone();
+            DataTable dtsingle = dt.Clone();
+            DataTable dtint = dt.Clone();
+            DataTable dtmulti = dt.Clone();
             foreach (DataRow row in dt.Rows)
             {
                 // A row with Noofanswer 0 or below matches none of the three lists and is not
@@ -326,12 +322,9 @@ namespace RALVINIX.Student
         public void q_selection_display2()
         {
             DataTable dt = (DataTable)ViewState["Allquestion"];
-            DataTable dtsingle = new DataTable();
-            DataTable dtmulti = new DataTable();
-            DataTable dtint = new DataTable();
-            dtsingle = dt.Clone();
-            dtint = dt.Clone();
-            dtmulti = dt.Clone();
+            DataTable dtsingle = dt.Clone();
+            DataTable dtint = dt.Clone();
+            DataTable dtmulti = dt.Clone();
             foreach (DataRow row in dt.Rows)
             {
                 if (Convert.ToInt32(row["Noofanswer"]) == 1 && Convert.ToInt32(row["NoofOption"]) < 10)
@@ -400,7 +393,6 @@ namespace RALVINIX.Student
         public void popquestion(string subjectid)
         {          
             Function fn = new Function();
-            DataTable dt = new DataTable();
             // j is a 0-based row index here, while ViewState["currentquestion"] holds the 1-based
             // position of the question on screen.
             j = 0;
@@ -408,7 +400,7 @@ namespace RALVINIX.Student
             DataTable qfillanswer11 = fn.display("select * from Master_tblOption");
             ViewState["q_option"] = qfillanswer11;
 
-            dt = fn.display("select  Ques.*,(select questiontype from questiontype where srno=Ques.qtype)as questiontype,Mapp.SubjectId from Master_tblQuestion Ques inner join Mapp_Subject_Question_Details Mapp on Ques.QuestionId=Mapp.QuestionId where Mapp.SubjectId ='" + subjectid.ToString().Trim().Replace("'", "''") + "' AND Ques.sid=Mapp.SubjectId  order by slno");
+            DataTable dt = fn.display("select  Ques.*,(select questiontype from questiontype where srno=Ques.qtype)as questiontype,Mapp.SubjectId from Master_tblQuestion Ques inner join Mapp_Subject_Question_Details Mapp on Ques.QuestionId=Mapp.QuestionId where Mapp.SubjectId ='" + subjectid.Trim().Replace("'", "''") + "' AND Ques.sid=Mapp.SubjectId  order by slno");
             ViewState["Allquestion"] = dt;
 
             int currentque = j + 1;
@@ -427,7 +419,7 @@ namespace RALVINIX.Student
             // hdf_total is the 1-based question number shown to the student, and it restarts at 1
             // for each subject.
             hdf_total.Value = "0";
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
             lblquestionno.Text = hdf_total.Value;
 
             enable_disable_next_prev();
@@ -467,7 +459,7 @@ namespace RALVINIX.Student
                 else
                 {
                     stid = System.Text.RegularExpressions.Regex.Replace(qidTxt, "[^0-9]+", string.Empty);
-                    a = Convert.ToInt32(stid) + Convert.ToInt32(1);
+                    a = Convert.ToInt32(stid) + 1;
 
                     //first clear qid and then set it.
                     qid = "";
@@ -476,7 +468,7 @@ namespace RALVINIX.Student
                 }
             }
             hdf_total.Value = "0";
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
             lblquestionno.Text = hdf_total.Value;
             enable_disable_next_prev();
         }
@@ -491,7 +483,7 @@ namespace RALVINIX.Student
             string qidTxt = qid;
             string stid = System.Text.RegularExpressions.Regex.Replace(qidTxt, "[^0-9]+", string.Empty);
             // For example, "QID7" moves to "QID8".
-            a = Convert.ToInt32(stid) + Convert.ToInt32(1);
+            a = Convert.ToInt32(stid) + 1;
             //first clear qid and then set it.
             qid = "";
             qid = "QID" + a;
@@ -507,7 +499,7 @@ namespace RALVINIX.Student
                     rep_question.DataBind();
                     bool1 = true;
 
-                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
                     lblquestionno.Text = hdf_total.Value;
 
                     int totalque = sh.GetTotalQuestion_BySubId(Convert.ToInt32(lblsubid.Text), "@OutVal");
@@ -531,7 +523,7 @@ namespace RALVINIX.Student
                 {
                     qidTxt = lblqno.Text;
                     stid = System.Text.RegularExpressions.Regex.Replace(qidTxt, "[^0-9]+", string.Empty);
-                    a = Convert.ToInt32(stid) + Convert.ToInt32(1);
+                    a = Convert.ToInt32(stid) + 1;
 
 
                     //first clear qid and then set it.
@@ -597,7 +589,7 @@ namespace RALVINIX.Student
             int a = 0;
             string qidTxt = qid;
             string stid = System.Text.RegularExpressions.Regex.Replace(qidTxt, "[^0-9]+", string.Empty);
-            a = Convert.ToInt32(stid) - Convert.ToInt32(1);
+            a = Convert.ToInt32(stid) - 1;
             //first clear qid and then set it.
             qid = "";
             qid = "QID" + a;
@@ -613,7 +605,7 @@ namespace RALVINIX.Student
                     rep_question.DataBind();
                     bool1 = true;
 
-                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - Convert.ToInt32(1)).ToString();
+                    hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - 1).ToString();
                     lblquestionno.Text = hdf_total.Value;
 
                     if (Convert.ToInt32(hdf_total.Value) == 1)
@@ -632,7 +624,7 @@ namespace RALVINIX.Student
                 {
                     qidTxt = lblqno.Text;
                     stid = System.Text.RegularExpressions.Regex.Replace(qidTxt, "[^0-9]+", string.Empty);
-                    a = Convert.ToInt32(stid) - Convert.ToInt32(1);
+                    a = Convert.ToInt32(stid) - 1;
                     
                     //first clear qid and then set it.
                     qid = "";
@@ -697,7 +689,7 @@ namespace RALVINIX.Student
             }
                        
             // The displayed number advances even when no new row was bound.
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
             lblquestionno.Text = hdf_total.Value;
             enable_disable_next_prev();
 
@@ -750,15 +742,13 @@ namespace RALVINIX.Student
                     Image1.Visible = true;
                     Image1.ImageUrl = "~/Uploads/" + lblques.Text.Trim();
                      string path = Server.MapPath("~/Uploads/") + lblques.Text.Trim();
-                     string path1 = path.ToString();
                     // Reads the image file from disk to get its pixel height, so the file must
                     // exist under ~/Uploads.
-                    System.Drawing.Bitmap myBitmap = new System.Drawing.Bitmap(path1);
+                    System.Drawing.Bitmap myBitmap = new System.Drawing.Bitmap(path);
                     heightimg = myBitmap.Height.ToString();
-                    string widthimg = myBitmap.Width.ToString();
                     myBitmap.Dispose();
 
-                    if (Convert.ToInt32(heightimg) >= 200 && Convert.ToInt32(dtq_opt.Rows.Count) == 10)
+                    if (Convert.ToInt32(heightimg) >= 200 && dtq_opt.Rows.Count == 10)
                     {
                         Panel1.Height = 690;
                     } 
@@ -771,47 +761,47 @@ namespace RALVINIX.Student
                     // With 4 options, taller images are shown shorter by a fixed amount per height
                     // band. For example, a 400 px image is shown at 350, and one of 1200 px is
                     // shown at 600.
-                    if (Convert.ToInt32(heightimg) >= 250 && Convert.ToInt32(heightimg) <= 320 && Convert.ToInt32(dtq_opt.Rows.Count) == 4)
+                    if (Convert.ToInt32(heightimg) >= 250 && Convert.ToInt32(heightimg) <= 320 && dtq_opt.Rows.Count == 4)
                     {
                         Panel1.Height = 690;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 40);
                     }
-                    else if (Convert.ToInt32(heightimg) > 320 && Convert.ToInt32(heightimg) <= 500 && Convert.ToInt32(dtq_opt.Rows.Count)==4)
+                    else if (Convert.ToInt32(heightimg) > 320 && Convert.ToInt32(heightimg) <= 500 && dtq_opt.Rows.Count==4)
                     {
                         Panel1.Height = 690;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 50);
                     }
-                    else if (Convert.ToInt32(heightimg) > 500 && Convert.ToInt32(heightimg) <= 700 && Convert.ToInt32(dtq_opt.Rows.Count) == 4)
+                    else if (Convert.ToInt32(heightimg) > 500 && Convert.ToInt32(heightimg) <= 700 && dtq_opt.Rows.Count == 4)
                     {
                         Panel1.Height = 790;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 100);
                     }
-                    else if (Convert.ToInt32(heightimg) > 700 && Convert.ToInt32(heightimg) <= 900 && Convert.ToInt32(dtq_opt.Rows.Count)==4)
+                    else if (Convert.ToInt32(heightimg) > 700 && Convert.ToInt32(heightimg) <= 900 && dtq_opt.Rows.Count==4)
                     {
                         Panel1.Height = 790;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 150);
                     }
-                    else if (Convert.ToInt32(heightimg) > 900 && Convert.ToInt32(heightimg) <= 1100 && Convert.ToInt32(dtq_opt.Rows.Count) == 4)
+                    else if (Convert.ToInt32(heightimg) > 900 && Convert.ToInt32(heightimg) <= 1100 && dtq_opt.Rows.Count == 4)
                     {
                         Panel1.Height = 790;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 200);
                     }
-                    else if (Convert.ToInt32(heightimg) > 1100 && Convert.ToInt32(heightimg) <= 1300 && Convert.ToInt32(dtq_opt.Rows.Count) == 4)
+                    else if (Convert.ToInt32(heightimg) > 1100 && Convert.ToInt32(heightimg) <= 1300 && dtq_opt.Rows.Count == 4)
                     {
                         Panel1.Height = 790;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 600);
                     }
-                    else if (Convert.ToInt32(heightimg) > 1300 && Convert.ToInt32(heightimg) <= 1500 && Convert.ToInt32(dtq_opt.Rows.Count) == 4)
+                    else if (Convert.ToInt32(heightimg) > 1300 && Convert.ToInt32(heightimg) <= 1500 && dtq_opt.Rows.Count == 4)
                     {
                         Panel1.Height = 790;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 950);
                     }
-                    else if (Convert.ToInt32(heightimg) > 1500 && Convert.ToInt32(heightimg) <= 1900 && Convert.ToInt32(dtq_opt.Rows.Count) == 4)
+                    else if (Convert.ToInt32(heightimg) > 1500 && Convert.ToInt32(heightimg) <= 1900 && dtq_opt.Rows.Count == 4)
                     {
                         Panel1.Height = 790;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 1300);
                     }
-                    else if (Convert.ToInt32(heightimg) > 1900 && Convert.ToInt32(dtq_opt.Rows.Count) == 4)
+                    else if (Convert.ToInt32(heightimg) > 1900 && dtq_opt.Rows.Count == 4)
                     {
                         Panel1.Height = 790;
                         Image1.Height = Convert.ToInt32(Convert.ToDouble(heightimg) - 1600);
@@ -830,7 +820,6 @@ namespace RALVINIX.Student
                         lblques.Visible = true;
 
                         lblparagraph.Text = dt_para.Rows[0]["Subject"].ToString();
-                        lblparagraph.Text.Substring(lblparagraph.Text.Length - 4, 4);
                         // A paragraph whose text ends in .jpg, .JPG, .jpeg or .JPEG is treated as
                         // an image file name under ~/Uploads, and the text is hidden. The
                         // Substring call throws on text shorter than 4 characters.
@@ -929,7 +918,7 @@ namespace RALVINIX.Student
                 PercentageComplete1.Count = sh.Get_Percentage_Complete_by_ExamId_RegNo(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), "@OutVal");
             }
                        
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) - 1).ToString();
 
             // The displayed number never drops below 1.
             if (hdf_total.Value == "0")
@@ -1025,7 +1014,7 @@ namespace RALVINIX.Student
                 PercentageComplete1.Count = sh.Get_Percentage_Complete_by_ExamId_RegNo(Session["ExamId"].ToString(),Session["AccessId_User"].ToString(), "@OutVal");
             }
                         
-            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + Convert.ToInt32(1)).ToString();
+            hdf_total.Value = (Convert.ToInt32(hdf_total.Value) + 1).ToString();
             lblquestionno.Text = hdf_total.Value;
             enable_disable_next_prev();
         }
@@ -1090,8 +1079,8 @@ namespace RALVINIX.Student
         /// </summary>
         private void insert_status(string status)
         {
-            // The selection count stays 1 for a radio question and becomes the number of ticked
-            // boxes for a multi-answer question.
+            // noofsel becomes the number of ticked boxes. CheckBoxList1 is always visible on this
+            // page, so a radio question saves 0.
             int noofsel = 1;
             string ansSel = "";
             string quesid = "";
@@ -1105,7 +1094,7 @@ namespace RALVINIX.Student
 
                 CheckBoxList optionList1 = (CheckBoxList)item.FindControl("CheckBoxList1");
 
-                quesid = Label2.Text.ToString();
+                quesid = Label2.Text;
                 if (optionList1.Visible == true)
                 {
                     noofsel = 0;
@@ -1135,7 +1124,7 @@ namespace RALVINIX.Student
             // without both session keys.
             if (Session["AccessId_User"] != null && Session["ExamId"] != null)
             {
-                sh.Add_Status_Details(quesid, Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), ansSel, status, noofsel, lblsubid.Text.ToString());
+                sh.Add_Status_Details(quesid, Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), ansSel, status, noofsel, lblsubid.Text);
             }           
         }
         
@@ -1154,7 +1143,7 @@ namespace RALVINIX.Student
             // The palette button text becomes both the displayed number and currentquestion, so it
             // must be the question's 1-based position as a number.
             hdf_total.Value = Button1.Text;
-            ViewState["currentquestion"] = hdf_total.Value.ToString();
+            ViewState["currentquestion"] = hdf_total.Value;
             DataTable dt = (DataTable)ViewState["Allquestion"];
 
             // CopyToDataTable throws when no cached row has this QuestionId.
@@ -1373,8 +1362,8 @@ namespace RALVINIX.Student
             {
                 if (subjectwisemarks[i, 0] != null)
                 {
-                    // Each recorded subject gets one row. The "0" argument is passed as given.
-                    sh.insert_subjectwisemarks(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), subjectwisemarks[i, 0].ToString(), "0", subjectwisemarks[i, 1].ToString());
+                    // Each recorded subject gets one row. "0" goes in as subjectnm.
+                    sh.insert_subjectwisemarks(Session["ExamId"].ToString(), Session["AccessId_User"].ToString(), subjectwisemarks[i, 0], "0", subjectwisemarks[i, 1]);
                 }
             }
         }
@@ -1421,10 +1410,7 @@ namespace RALVINIX.Student
                 }
                 if (optionList1.Visible == true)
                 {
-                    for (int i = 0; i < optionList1.Items.Count; i++)
-                    {
-                        optionList1.ClearSelection();
-                    }
+                    optionList1.ClearSelection();
                 }     
             }         
         }

@@ -15,14 +15,13 @@ namespace RALVINIX.Student
         protected void Page_Load(object sender, EventArgs e)
         {
             Function fn = new Function();
-            DataTable dt = new DataTable();
             DataTable dtoption, dtallquestion;
             if (!IsPostBack)
             {
 
                 dtoption = fn.display("select * from Master_tblOption");
                 this.ViewState["q_option"] = dtoption;
-                dt = fn.display("select  Ques.*,Mapp.SubjectId from Master_tblQuestion Ques inner join Mapp_Subject_Question_Details Mapp on Ques.QuestionId=Mapp.QuestionId where Mapp.SubjectId ='1'");
+                DataTable dt = fn.display("select  Ques.*,Mapp.SubjectId from Master_tblQuestion Ques inner join Mapp_Subject_Question_Details Mapp on Ques.QuestionId=Mapp.QuestionId where Mapp.SubjectId ='1'");
                 this.ViewState["Allquestion"] = dt;
                 this.ViewState["currentquestion"] = j;
                 int[] allowedIndices = { j };

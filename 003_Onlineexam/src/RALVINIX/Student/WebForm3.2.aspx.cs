@@ -15,7 +15,7 @@ namespace RALVINIX.Student
         MasterHandler mh = new MasterHandler();
         protected void Page_Load(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 // A missing session value throws here and is caught below, which sends the user to

@@ -32,14 +32,12 @@ namespace RALVINIX.Student
             if (!IsPostBack)
             {
 
-                Function f1 = new Function();
               
                 string marks = "";
-                string email = Session["AccessId_User"].ToString();
+                string regno = Session["AccessId_User"].ToString();
                 string eid = "";
-                DataTable dt4 = new DataTable();
                 // The first row of getmarks decides the exam id and both totals shown.
-                dt4 = mh.getmarks(email);
+                DataTable dt4 = mh.getmarks(regno);
 
                 if (dt4.Rows.Count>0)
                     {
@@ -50,8 +48,7 @@ namespace RALVINIX.Student
 
                 
 
-                DataTable dt = new DataTable();
-                dt = mh.getstudentinfo4result(email, eid);
+                DataTable dt = mh.getstudentinfo4result(regno, eid);
                 if (dt.Rows.Count > 0)
                 {
                     lblregno.Text = dt.Rows[0]["regno"].ToString();
@@ -79,8 +76,7 @@ namespace RALVINIX.Student
 
 
 
-                DataTable dt1 = new DataTable();
-                dt1 =mh.getsubjectwisemarks(email, eid);
+                DataTable dt1 =mh.getsubjectwisemarks(regno, eid);
 
 
 
@@ -126,8 +122,6 @@ namespace RALVINIX.Student
            private string photonm = "";
            protected void btnExport_Click(object sender, EventArgs e)
            {
-               // Not used further in this handler.
-               string path = Server.MapPath("~/studphoto/");
 
                
                Response.ContentType = "application/pdf";

@@ -26,7 +26,6 @@ namespace RALVINIX.Student
             }
             if (!IsPostBack)
             {
-                Function obj = new Function();
                 string marks = "";
                 string regno = Session["AccessId_User"].ToString();
                 string examid = "";
@@ -81,8 +80,6 @@ namespace RALVINIX.Student
         }
         protected void btnExport_Click(object sender, EventArgs e)
         {
-
-            string filePath = Server.MapPath("~/studphoto/");
 
             Response.ContentType = "application/pdf";
             Response.AddHeader("content-disposition", "attachment;filename=Panel.pdf");
