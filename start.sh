@@ -4,7 +4,7 @@
 set -u
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/run
-APP=$ROOT/003_Onlineexam/src/Onlineexam
+APP=$ROOT/Onlineexam/src/Onlineexam
 mkdir -p "$RUN"
 
 stop() {
@@ -34,7 +34,7 @@ mariadbd --no-defaults --datadir="$RUN/mariadb" --socket="$RUN/mysqld.sock" --pi
   --bind-address=127.0.0.1 --port=3306 --user=root --lower-case-table-names=1 > "$RUN/mariadb.log" 2>&1 &
 wait_port 3306 || exit 1
 if [ "${fresh:-0}" = 1 ]; then
-  { echo "CREATE DATABASE cvonlineexam2; USE cvonlineexam2;"; cat "$ROOT"/002_DAL/sql/*.sql; } | mariadb --socket="$RUN/mysqld.sock" -u root || exit 1
+  { echo "CREATE DATABASE cvonlineexam2; USE cvonlineexam2;"; cat "$ROOT"/DAL/sql/*.sql; } | mariadb --socket="$RUN/mysqld.sock" -u root || exit 1
 fi
 
 # The SQL Server stand-in on 127.0.0.1:1433, handing on to MariaDB.

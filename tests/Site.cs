@@ -119,7 +119,7 @@ namespace OnlineExam.Tests
     public static class Folders
     {
         public static readonly string Repo = RepoRoot();
-        public static readonly string App = Path.Combine(Repo, "003_Onlineexam", "src", "Onlineexam");
+        public static readonly string App = Path.Combine(Repo, "Onlineexam", "src", "Onlineexam");
 
         static string RepoRoot()
         {

@@ -1,7 +1,7 @@
 // Stand-in for System.Data.OleDb with the Excel OLE DB providers, used because Mono has no OleDb and those providers are
 // Windows-only: it reads the .xls/.xlsx file that the connection string's "Data Source" names with ExcelDataReader;
 // each sheet is a table "Name$" whose first row gives the column names (HDR=YES, as the web.config strings say).
-// Only the members the upload pages call. Compiled into the web library itself (003_Onlineexam/Onlineexam.csproj), where
+// Only the members the upload pages call. Compiled into the web library itself (Onlineexam/Onlineexam.csproj), where
 // its types take precedence over the like-named ones of Mono's System.Data (warning CS0436, silenced there).
 using System.Data.Common;
 using System.IO;
